@@ -47,7 +47,7 @@ namespace Ethernet_IP_Viewer
                             ReadValue = readValue;
 							// CommandObjectBox is cast according to UsedBox, so the two must agree
 							// or the cast throws and the method returns false.
-							if (UsedBox == BoxType.TextBox)
+							if (UsedBox == BoxType.TxtBox)
 							{
 								((TextBox)CommandObjectBox).Enabled = true;
 							}
@@ -86,7 +86,7 @@ namespace Ethernet_IP_Viewer
                             if ((status & 0x7f) == 0)
                             {
                                 ReadValue = readValue;
-                                if (UsedBox == BoxType.TextBox)
+                                if (UsedBox == BoxType.TxtBox)
                                 {
                                     ((TextBox)CommandObjectBox).Enabled = true;
                                 }
@@ -147,7 +147,7 @@ namespace Ethernet_IP_Viewer
         {
             try
             {
-                if (UsedBox == BoxType.TextBox)
+                if (UsedBox == BoxType.TxtBox)
                 {
                     ((TextBox)CommandObjectBox).Text = value;
                 }
@@ -165,7 +165,7 @@ namespace Ethernet_IP_Viewer
         {
              try
             {
-                 if (UsedBox == BoxType.TextBox)
+                 if (UsedBox == BoxType.TxtBox)
                  {
                      return ((TextBox)CommandObjectBox).Text;
                  }
@@ -184,7 +184,7 @@ namespace Ethernet_IP_Viewer
         {
             try
             {
-                if (UsedBox == BoxType.TextBox)
+                if (UsedBox == BoxType.TxtBox)
                 {
                     // A lone "-" is accepted as a partial negative number while typing, without
                     // parsing or range check.
@@ -210,7 +210,7 @@ namespace Ethernet_IP_Viewer
             }
             catch
             {
-                if (UsedBox == BoxType.TextBox)
+                if (UsedBox == BoxType.TxtBox)
                 {
                     // An empty field is tolerated silently so clearing the box to retype raises no
                     // message, though Value_Ok keeps its previous state.
@@ -266,7 +266,7 @@ namespace Ethernet_IP_Viewer
                     // until a parse succeeds again.
                     if (Value_Ok)
                     {
-                        if (usedBox == BoxType.TextBox)
+                        if (usedBox == BoxType.TxtBox)
                         {
                             // Min and Max are parsed as integers on each call; if either fails to
                             // parse, Range_Ok is left unchanged.

@@ -1,0 +1,8 @@
+#!/bin/bash
+# Builds every part (the native stand-ins under stubs/ and Viewers.sln) and runs all tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+make -s -C stubs
+dotnet build Viewers.sln -nologo -v q
+xvfb-run -a env MONO_IOMAP=all mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
+    tests/bin/Debug/net48/Viewers.Tests.dll -noshadow -parallel none
