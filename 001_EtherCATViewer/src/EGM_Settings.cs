@@ -172,7 +172,7 @@ namespace EtherCAT_Viewer
             {
                 // Before the first connect the interface is null. The resulting exception is
                 // caught and reported as false, like an "ERR" reply.
-                if (m_ServicePortInterface.ReadCommand(command, out returnValue) == DeviceResult.NoError)
+                if (m_ServicePortInterface.ReadCommand(command, out returnValue) == DeviceResult.Ok)
                 {
                     if (returnValue != "ERR")
                     {
@@ -195,7 +195,7 @@ namespace EtherCAT_Viewer
 
                 int rValue;
 
-                if (m_ServicePortInterface.ReadCommand(command, out rString) == DeviceResult.NoError)
+                if (m_ServicePortInterface.ReadCommand(command, out rString) == DeviceResult.Ok)
                 {
                     if (rString != "ERR")
                     {
@@ -225,7 +225,7 @@ namespace EtherCAT_Viewer
 
                 int rValue;
 
-                if (m_ServicePortInterface.ReadCommand("BR", out rString) == DeviceResult.NoError)
+                if (m_ServicePortInterface.ReadCommand("BR", out rString) == DeviceResult.Ok)
                 {
                     if (rString != "ERR")
                     {
@@ -249,7 +249,7 @@ namespace EtherCAT_Viewer
         {
             try
             {
-                if (m_ServicePortInterface.WriteCommand(command, value) == DeviceResult.NoError)
+                if (m_ServicePortInterface.WriteCommand(command, value) == DeviceResult.Ok)
                 {
                     return true;
                 }
@@ -264,7 +264,7 @@ namespace EtherCAT_Viewer
         {
             try
             {
-                if (m_ServicePortInterface.WriteCommand(command) == DeviceResult.NoError)
+                if (m_ServicePortInterface.WriteCommand(command) == DeviceResult.Ok)
                 {
                     return true;
                 }
@@ -334,20 +334,20 @@ namespace EtherCAT_Viewer
                     // open interface
                     DeviceResult status = m_ServicePortInterface.OpenPort();
 
-                    if (status == DeviceResult.NoError)
+                    if (status == DeviceResult.Ok)
                     {
                         // check for device ID
                         status = m_ServicePortInterface.TestPort(out m_DeviceID);
 
                         // 2nd try due to timing problems 
-                        if ((status == DeviceResult.NoError) && (m_DeviceID == "ERR"))
+                        if ((status == DeviceResult.Ok) && (m_DeviceID == "ERR"))
                         {
                             // Retried only when the port answered with "ERR"; a failed status is
                             // not retried.
                             status = m_ServicePortInterface.TestPort(out m_DeviceID);
                         }
 
-                        if (status == DeviceResult.NoError)
+                        if (status == DeviceResult.Ok)
                         {
                             DeviceNameLabel.Text = "Device Name:";
 
@@ -494,7 +494,7 @@ namespace EtherCAT_Viewer
                     DeviceResult status = m_ServicePortInterface.OpenPort();
 
                     // open interface according to com settings
-                    if (status == DeviceResult.NoError)
+                    if (status == DeviceResult.Ok)
                     {
                         string deviceId;
 
@@ -502,13 +502,13 @@ namespace EtherCAT_Viewer
                         status = m_ServicePortInterface.TestPort(out deviceId);
 
                         // 2nd try due to timing problems 
-                        if ((status == DeviceResult.NoError) && (deviceId == "ERR"))
+                        if ((status == DeviceResult.Ok) && (deviceId == "ERR"))
                         {
                             status = m_ServicePortInterface.TestPort(out deviceId);
                         }
 
                         // 2.) if device ID is ok: check for device baud rate
-                        if (status == DeviceResult.NoError) 
+                        if (status == DeviceResult.Ok) 
                         {
                             DeviceIdText.Text = deviceId;
 
