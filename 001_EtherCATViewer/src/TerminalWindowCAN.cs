@@ -91,7 +91,7 @@ namespace EtherCAT_Viewer
 
                 // The same code number means different things for this device and for all others,
                 // so each has its own table.
-                if (m_Parent.m_Parent.m_DeviceName == "DAD 143")
+                if (m_Parent.m_Parent.m_DeviceName.StartsWith("DAD 143"))
                 {
                     // Only the low 7 bits carry the code, so 0x83 reads as 0x03. Both device
                     // branches use the same mask.

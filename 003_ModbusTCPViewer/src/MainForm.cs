@@ -631,7 +631,7 @@ namespace Modbus_TCP_Viewer
                                                 }
                                                 else
                                                 {
-                                                    m_CommandSelectorCANimp.EndReadCommandValue(data.CmdRdData, data.CmdStatus);
+                                                    m_CommandSelectorCANimp.EndReadCommandValue(data.CmdRdData, BitConverter.ToSingle(BitConverter.GetBytes(data.CmdRdData), 0), data.CmdStatus);
                                                 }
                                             }
                                             else
@@ -851,7 +851,7 @@ namespace Modbus_TCP_Viewer
                                                 }
                                                 else
                                                 {
-                                                    m_CommandSelectorCANimp.EndReadCommandValue(statusReadBack.CmdRdData, statusReadBack.CmdStatus);
+                                                    m_CommandSelectorCANimp.EndReadCommandValue(statusReadBack.CmdRdData, BitConverter.ToSingle(BitConverter.GetBytes(statusReadBack.CmdRdData), 0), statusReadBack.CmdStatus);
                                                 }
                                             }
                                             else
