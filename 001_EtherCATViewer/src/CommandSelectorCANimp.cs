@@ -40,6 +40,10 @@ namespace EtherCAT_Viewer
         public System.Drawing.Color m_LoadStable;
 
         private bool m_ValueAsHex = false;
+        /// <summary>
+        /// Set by Save Value for CS: the group is reloaded when the CS write is answered.
+        /// </summary>
+        private bool m_ReloadAfterSave;
 
         // Constructors
         public CommandSelectorCANimp(MainForm parent, ModuleInfo[] moduleInfoList, CommandInfoHandler commandInfoHandler)
@@ -592,6 +596,11 @@ namespace EtherCAT_Viewer
                     m_TerminalWindowCAN.EndWriteCommandValue(statusValue);
                     return;
                 }
+                if (m_ReloadAfterSave)
+                {
+                    m_ReloadAfterSave = false;
+                    RefreshButton.PerformClick();
+                }
                 else if ((statusValue & 0x7F) == 0)
                 {
                     WaitWritingTextBox.Visible = false;
@@ -1020,12 +1029,10 @@ namespace EtherCAT_Viewer
                 // Save commands are written with the value "0".
                 m_Parent.StartWriteCommandValue(saveCommandInfo.deviceCanCommand.Index, saveCommandInfo.deviceCanCommand.Subindex, m_Parent.m_CurrentModule, "0");
                 EnableWriteSaveButtons(false);
-                if (saveCommandInfo.COMCmd == "CS")
-                {
-                    // After CS the whole group is read again; this also depends on PerformClick,
-                    // so Reload All must be enabled.
-                    RefreshButton.PerformClick();
-                }
+                // After CS the whole group is read again once the write is answered
+                // (EndWriteCommandValue); this depends on PerformClick, so Reload All must be
+                // enabled.
+                m_ReloadAfterSave = (saveCommandInfo.COMCmd == "CS");
             }
             catch
             { }

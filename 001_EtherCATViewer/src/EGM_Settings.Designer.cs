@@ -57,6 +57,7 @@ namespace EtherCAT_Viewer
             this.PortBusComboBox = new System.Windows.Forms.ComboBox();
             this.LoadFirmwareButton = new System.Windows.Forms.Button();
             this.FactoryDefaultButton = new System.Windows.Forms.Button();
+            this.ValuesLogViewButton = new System.Windows.Forms.Button();
             this.GeneralParametersGroupBox.SuspendLayout();
             this.EditParameterValueGroupBox.SuspendLayout();
             this.SelectDeviceGroupBox.SuspendLayout();
@@ -337,11 +338,22 @@ namespace EtherCAT_Viewer
             this.FactoryDefaultButton.UseVisualStyleBackColor = true;
             this.FactoryDefaultButton.Click += new System.EventHandler(this.FactoryDefaultButton_Click);
             // 
+            // ValuesLogViewButton
+            // 
+            this.ValuesLogViewButton.Location = new System.Drawing.Point(572, 78);
+            this.ValuesLogViewButton.Name = "ValuesLogViewButton";
+            this.ValuesLogViewButton.Size = new System.Drawing.Size(116, 23);
+            this.ValuesLogViewButton.TabIndex = 29;
+            this.ValuesLogViewButton.Text = "Values Log View";
+            this.ValuesLogViewButton.UseVisualStyleBackColor = true;
+            this.ValuesLogViewButton.Click += new System.EventHandler(this.ValuesLogViewButton_Click);
+            // 
             // EGM_Settings
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(714, 328);
+            this.Controls.Add(this.ValuesLogViewButton);
             this.Controls.Add(this.FactoryDefaultButton);
             this.Controls.Add(this.LoadFirmwareButton);
             this.Controls.Add(this.SelectDeviceGroupBox);
@@ -393,6 +405,7 @@ namespace EtherCAT_Viewer
         private System.Windows.Forms.Button ConnectDeviceButton;
         private System.Windows.Forms.Button LoadFirmwareButton;
         private System.Windows.Forms.Button FactoryDefaultButton;
+        private System.Windows.Forms.Button ValuesLogViewButton;
         private System.Windows.Forms.TextBox DeviceIdText;
         private System.Windows.Forms.Label DeviceIdLabel;
         private MainForm m_Parent;

@@ -1158,6 +1158,17 @@ namespace EtherCAT_Viewer
             WriteServiceCommand("SR");
         }
 
+        /// <summary>
+        /// Opens the log view of the listed service parameters for the connected device.
+        /// </summary>
+        private void ValuesLogViewButton_Click(object sender, EventArgs e)
+        {
+            using (Modbus_TCP_Viewer.ValuesLogView valuesLogView = new Modbus_TCP_Viewer.ValuesLogView(DeviceNameText.Text, GeneralParametersListView))
+            {
+                valuesLogView.ShowDialog();
+            }
+        }
+
         private void ExitButton_Click(object sender, EventArgs e)
         {
             this.Close();

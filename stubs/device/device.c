@@ -20,7 +20,7 @@ static const od_entry od_defaults[] =
     /* Calibration */
     { 0x2200, 0x01, 0, 1, 0, 65535 },                       /* CE  calibrate enable counter */
     { 0x2200, 0x02, F_WO | F_TAC | F_ACTION, 0, 0, 0 },     /* CZ  calibrate zero */
-    { 0x2200, 0x03, F_WO | F_TAC | F_ACTION, 0, 1, 999999 },/* CG  calibrate span with this weight */
+    { 0x2200, 0x03, F_TAC | F_ACTION, 10000, 1, 999999 },   /* CG  calibrate span with this weight */
     { 0x2200, 0x04, F_WO | F_ACTION, 0, 0, 0 },             /* CB2 reset tare before a calibration */
     { 0x2200, 0x05, F_TAC, 100000, -8000000, 8000000 },     /* AZ  absolute zero (sample counts) */
     { 0x2200, 0x06, F_TAC, 20000, 1, 40000 },               /* AG  absolute gain (mV/V x 10000) */
@@ -236,6 +236,7 @@ static int channel_write(channel *c, od_entry *e, int32_t value)
             }
             od_find(c, 0x2200, 0x06)->value = (channel_sample(c) - od_value(c, 0x2200, 0x05)) / 10;
             od_find(c, 0x2200, 0x07)->value = value;
+            e->value = value;
             return ERR_OK;
         case 0x220004:      /* CB2 */
             c->tare = 0;

@@ -1,0 +1,188 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using EtherCAT_Viewer;
+using Xunit;
+
+namespace Viewers.Tests
+{
+    /// <summary>
+    /// The EtherCAT Viewer on the native master stand-in (a DAD 143 and an EGM 187 on the bus).
+    /// </summary>
+    [Collection("UI")]
+    public class EtherCATViewerTests
+    {
+        /// <summary>
+        /// Select Device as the user does it: pick the first adapter, Select Network, then
+        /// double-click the slave.
+        /// </summary>
+        static MainForm Connect(string slave)
+        {
+            MainForm form = new MainForm();
+            form.Show();
+            UI.Modal(() => UI.Click(form, "ConnectDeviceButton_Click"), dialog =>
+            {
+                if (UI.Get<string>(dialog, "m_SelectedNetworkStr") == null)
+                {
+                    UI.Get<ListView>(dialog, "FoundNetworksListView").Items[0].Selected = true;
+                    UI.Click(dialog, "SelectNetworkButton_Click");
+                }
+                UI.Get<ListView>(dialog, "FoundDevicesListView").Items.Cast<ListViewItem>().First(i => i.SubItems[1].Text == slave).Selected = true;
+                UI.Click(dialog, "FoundDevicesListView_DoubleClick");
+            });
+            return form;
+        }
+
+        static string Text(Form form, string box)
+        {
+            return UI.Get<Control>(form, box).Text;
+        }
+
+        [Fact]
+        public void MainWindowStarts()
+        {
+            using (MainForm form = new MainForm())
+            {
+                form.Show();
+                Assert.Equal("EtherCAT Viewer Version 2.0.0.0", form.Text);
+            }
+        }
+
+        [Fact]
+        public void SelectNetworkListsBothSlaves()
+        {
+            using (DeviceSelector selector = new DeviceSelector(null))
+            {
+                selector.Show();
+                ListView networks = UI.Get<ListView>(selector, "FoundNetworksListView");
+                Assert.NotEmpty(networks.Items);
+                networks.Items[0].Selected = true;
+                UI.Click(selector, "SelectNetworkButton_Click");
+
+                ListViewItem[] rows = UI.Get<ListView>(selector, "FoundDevicesListView").Items.Cast<ListViewItem>().ToArray();
+                Assert.Equal(new[] { "DAD 143", "EGM 187" }, rows.Select(r => r.SubItems[1].Text));
+                Assert.Equal("0x1002", rows[1].SubItems[4].Text);
+                rows[1].Selected = true;
+                Assert.Equal("EGM 187", selector.GetSelectedDevice().Name);
+                Assert.Equal(252, selector.GetSelectedDevice().InputData.Length);
+                ECAT_Driver.StopActivity();
+            }
+        }
+
+        [Fact]
+        public void DadShowsItsWeightAndTheWeightSettings()
+        {
+            MainForm form = Connect("DAD 143");
+            Assert.Equal("1", form.m_CurrentDevice_DP);
+            // 123450 counts on the stand-in's scale: 6172.5 display counts, one decimal
+            Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "617.3"), Text(form, "CyclicData1TextBox"));
+            Assert.Equal("G", Text(form, "CyclicDataType1TextBox"));
+
+            UI.Click(form, "SetTareButton_Click");
+            Assert.True(UI.Pump(() => Text(form, "TareSetTextBox") == "1"), Text(form, "TareSetTextBox") + " " + Text(form, "CyclicData1TextBox") + " " + BitConverter.ToString(UI.Get<ECAT_Device>(form, "m_SelectedDevice").InputData));
+            UI.Get<RadioButton>(form, "NettoRadioButton").Checked = true;
+            Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "0.0" && Text(form, "CyclicDataType1TextBox") == "N"), Text(form, "CyclicData1TextBox") + " " + Text(form, "CyclicDataType1TextBox") + BitConverter.ToString(UI.Get<ECAT_Device>(form, "m_SelectedDevice").OutputData));
+            UI.Get<ListView>(form, "Data2TypeListView").Items[2].Selected = true;       // Tare
+            Assert.True(UI.Pump(() => Text(form, "CyclicData2TextBox") == "617.3" && Text(form, "CyclicDataType2TextBox") == "T"));
+            UI.Click(form, "ResetTareButton_Click");
+            Assert.True(UI.Pump(() => Text(form, "TareSetTextBox") == "0"));
+            UI.Click(form, "SetZeroButton_Click");
+            Assert.True(UI.Pump(() => Text(form, "ZeroSetTextBox") == "1" && Text(form, "CyclicData2TextBox") == "0.0"));
+
+            form.Close();
+            Assert.Equal(0, ECAT_Driver.GetDevicesNumber());
+        }
+
+        [Fact]
+        public void EgmModuleScanListsTheModulesAndShowsTheChosenOne()
+        {
+            MainForm form = Connect("EGM 187");
+            ListView modules = UI.Get<ListView>(form, "ModulesListView");
+            Assert.True(UI.Pump(() => modules.Items.Count == 3 && UI.Get<GroupBox>(form, "ModulesGroupBox").Enabled, 8000));
+            Assert.Equal(new[] { "01 1520", "02 1524", "04 6410" }, modules.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));
+            Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "260.0"));
+
+            modules.Items[1].Selected = true;
+            Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "437.5"));
+            UI.Click(form, "SetTareButton_Click");
+            Assert.True(UI.Pump(() => Text(form, "TareSetTextBox") == "1"));
+            form.Close();
+        }
+
+        [Fact]
+        public void CommandsAcyclicReadsAGroupAndWritesAValue()
+        {
+            MainForm form = Connect("DAD 143");
+            UI.Modal(() => UI.Click(form, "CommandsExplicitButton_Click"), dialog =>
+            {
+                ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
+                UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
+                UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Filter").Selected = true;
+                Assert.Equal("3", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").SubItems[4].Text);
+
+                names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").Selected = true;
+                UI.Get<TextBox>(dialog, "WriteValueTextBox").Text = "5";
+                UI.Click(dialog, "WriteValueButton_Click");
+                UI.Click(dialog, "RefreshButton_Click");
+                Assert.Equal("5", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").SubItems[4].Text);
+                dialog.Close();
+            });
+            form.Close();
+        }
+
+        [Fact]
+        public void CommandsCyclicTerminalAndCalibrationWorkThroughTheHandshake()
+        {
+            MainForm form = Connect("DAD 143");
+            CommandSelectorCANimp dialog = new CommandSelectorCANimp(form, "1430", form.m_CommandInfoHandler);
+            UI.Set(form, "m_CommandSelectorCANimp", dialog);
+            dialog.Show();
+            Assert.NotEmpty(UI.Get<ListView>(dialog, "CommandsOverviewListView").Items);
+
+            ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
+            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
+            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Motion").Selected = true;
+            bool done = UI.Pump(() => names.Items.Count == 2 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled);
+            Assert.True(done, string.Join(",", names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text)));
+            Assert.Equal(new[] { "NR 2", "NT 500" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
+
+            // Terminal View: write NR, read it back
+            TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
+            UI.Set(dialog, "m_TerminalWindowCAN", terminal);
+            UI.Set(dialog, "m_FromTerminalView", true);
+            terminal.Show();
+            UI.Get<TextBox>(terminal, "MainIndexTextBox").Text = "2400";
+            UI.Get<TextBox>(terminal, "SubIndexTextBox").Text = "03";
+            UI.Get<TextBox>(terminal, "CommandRequestTextBox").Text = "7";
+            UI.Click(terminal, "SendCommandButton_Click");
+            TextBox response = UI.Get<TextBox>(terminal, "CommandResponceTextBox");
+            Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
+            UI.Get<TextBox>(terminal, "CommandRequestTextBox").Text = "";
+            UI.Click(terminal, "ReadCommandButton_Click");
+            Assert.True(UI.Pump(() => response.Text.Contains("Read result : 7")), response.Text);
+            UI.Get<TextBox>(terminal, "SubIndexTextBox").Text = "7F";
+            UI.Click(terminal, "ReadCommandButton_Click");
+            Assert.True(UI.Pump(() => response.Text.Split('\n').Count(l => l.Contains("Read status")) == 2));
+            terminal.Close();
+            UI.Set(dialog, "m_FromTerminalView", false);
+
+            // Calibration Dialog: reads every parameter
+            CalibrationDialogCyc calibration = new CalibrationDialogCyc(dialog);
+            UI.Set(dialog, "m_CalibrationDialogCyc", calibration);
+            dialog.m_FromCalibrationDialog = true;
+            Assert.Empty(UI.Modal(() =>
+            {
+                calibration.Show();
+                Assert.True(UI.Pump(() => UI.Get<Button>(calibration, "CalibrateZeroButton").Enabled, 10000));
+            }));
+            Assert.Equal("1", UI.Get<TextBox>(calibration, "TacTextBox").Text);
+            Assert.Equal("7", UI.Get<TextBox>(calibration, "NoMotionRangeTextBox").Text);
+            Assert.Equal("10000", UI.Get<TextBox>(calibration, "GainValueTextBox").Text);
+            Assert.Equal("-100", UI.Get<TextBox>(calibration, "CI_TextBox").Text);
+            calibration.Close();
+            dialog.m_FromCalibrationDialog = false;
+            dialog.Close();
+            form.Close();
+        }
+    }
+}
