@@ -136,9 +136,19 @@ namespace Viewers.Tests
             ProcessStartInfo info = new ProcessStartInfo(Path.Combine(folder, "stubs", "bin", "devsim"), arguments);
             info.UseShellExecute = false;
             info.RedirectStandardOutput = true;
-            m_Process = Process.Start(info);
-            m_Process.StandardOutput.ReadLine();     // ready
+            m_Process = new Process();
+            m_Process.StartInfo = info;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            m_Process.OutputDataReceived += (s, e) => { lock (Lines) { Lines.Add(e.Data); } ready.Set(); };
+            m_Process.Start();
+            m_Process.BeginOutputReadLine();
+            ready.WaitOne(5000);
         }
+
+        /// <summary>
+        /// What the stand-in printed: "service: <line>" for each service command it heard.
+        /// </summary>
+        public readonly List<string> Lines = new List<string>();
 
         public void Dispose()
         {

@@ -305,6 +305,8 @@ static void serial_line(int master, const char *line)
     {
         return;
     }
+    printf("service: %s\n", line);
+    fflush(stdout);
     device_service(&g_dev, line, reply, sizeof(reply));
     strcat(reply, "\r\n");
     if (write(master, reply, strlen(reply)) < 0)
