@@ -198,7 +198,7 @@ namespace Modbus_TCP_Viewer
         {
             // Individual access (code 4) to the product name (object 4)
             byte[] reply = Transfer(new byte[] { 43, 14, 4, 4 });
-            name = Encoding.ASCII.GetString(reply, 8, reply[7]);
+            name = Encoding.ASCII.GetString(reply, 9, reply[8]);
         }
 
         public void ReadDAD_In_Data(out DAD_Data_In data)
