@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using EtherCAT_Viewer;
+using CommandInfo = Ethernet_IP_Viewer.CommandInfo;
 using Xunit;
 
 namespace Viewers.Tests
@@ -183,6 +184,49 @@ namespace Viewers.Tests
             dialog.m_FromCalibrationDialog = false;
             dialog.Close();
             form.Close();
+        }
+
+        [Fact]
+        public void CommandListsFilterByDeviceAndGroup()
+        {
+            CommandInfoHandler handler = new CommandInfoHandler();
+            Assert.True(handler.InitInfoLists());
+            CommandInfo[] dad = handler.GetFilteredCommandCanList("1430");
+            CommandInfo id = dad.Single(c => c.COMCmd == "ID");
+            Assert.Equal(0x2900, id.deviceCanCommand.Index);
+            Assert.Equal(0x08, id.deviceCanCommand.Subindex);
+            Assert.Equal("1430", id.deviceCanCommand.ID);
+            Assert.DoesNotContain(dad, c => c.COMCmd == "PD3");
+            Assert.Contains(handler.GetFilteredCommandCanList("6414"), c => c.COMCmd == "PD3");
+            Assert.Empty(handler.GetFilteredCommandCanList("9999"));
+
+            string[] groups = handler.GetFilteredCommandGroupList(dad);
+            Assert.Equal(groups.Distinct(), groups);
+            Assert.Contains("Calibration", groups);
+            Assert.Equal(new[] { "FM", "FL" }, handler.GetFilteredCommandInfoListForGroup(dad, "Filter").Select(c => c.COMCmd));
+        }
+
+        [Fact]
+        public void DropFillingCorrectionTrimsAndRenamesThe1434List()
+        {
+            CommandInfoHandler handler = new CommandInfoHandler();
+            handler.InitInfoLists();
+            using (CommandSelectorCANimp dialog = new CommandSelectorCANimp(null, "1436", handler))
+            {
+                dialog.m_CommandInfoList = handler.GetFilteredCommandCanList("1434");
+                int count = dialog.m_CommandInfoList.Length;
+                dialog.CorrectForDropFillingDAD();
+                Assert.Equal(count - 6, dialog.m_CommandInfoList.Length);
+                Assert.DoesNotContain(dialog.m_CommandInfoList, c => new[] { "PD3", "PD5", "PD19", "PD20", "PD21", "PD22" }.Contains(c.COMCmd));
+                Assert.Equal("Delay after re-fill", dialog.m_CommandInfoList.Single(c => c.COMCmd == "PD4").CmdTxt);
+                Assert.Equal("Hopper weight upper", dialog.m_CommandInfoList.Single(c => c.COMCmd == "PD11").CmdTxt);
+
+                // a list that lacks one of the codes is left as it was
+                CommandInfo[] plain = handler.GetFilteredCommandCanList("1430");
+                dialog.m_CommandInfoList = plain;
+                dialog.CorrectForDropFillingDAD();
+                Assert.Same(plain, dialog.m_CommandInfoList);
+            }
         }
     }
 }
