@@ -147,6 +147,25 @@ namespace Viewers.Tests
             Assert.True(done, string.Join(",", names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text)));
             Assert.Equal(new[] { "NR 2", "NT 500" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
 
+            // Write a calibration-protected value, then Save Value (CS): the device must get CS,
+            // which counts the calibration (CE 1 -> 2), before the group is reloaded
+            Func<string, string> value = code => names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == code).SubItems[4].Text;
+            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Calibration").Selected = true;
+            Assert.True(UI.Pump(() => names.Items.Count == 23 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 10000));
+            Assert.Equal("1", value("CE"));
+            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandNames);
+            names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ZR").Selected = true;
+            UI.Click(dialog, "CalibrateEnableButton_Click");
+            UI.Pump(300);
+            UI.Get<TextBox>(dialog, "WriteValueTextBox").Text = "5";
+            UI.Click(dialog, "WriteValueButton_Click");
+            Assert.True(UI.Pump(() => UI.Get<Button>(dialog, "SaveValueButton").Enabled && value("ZR") == "5"));
+            UI.Modal(() => UI.Click(dialog, "SaveValueButton_Click"));
+            bool saved = UI.Pump(() => names.Items.Count == 23 && value("CE") == "2", 10000);
+            Assert.True(saved);
+            Assert.Equal("5", value("ZR"));
+            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
+
             // Terminal View: write NR, read it back
             TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
             UI.Set(dialog, "m_TerminalWindowCAN", terminal);
@@ -176,7 +195,7 @@ namespace Viewers.Tests
                 calibration.Show();
                 Assert.True(UI.Pump(() => UI.Get<Button>(calibration, "CalibrateZeroButton").Enabled, 10000));
             }));
-            Assert.Equal("1", UI.Get<TextBox>(calibration, "TacTextBox").Text);
+            Assert.Equal("2", UI.Get<TextBox>(calibration, "TacTextBox").Text);
             Assert.Equal("7", UI.Get<TextBox>(calibration, "NoMotionRangeTextBox").Text);
             Assert.Equal("10000", UI.Get<TextBox>(calibration, "GainValueTextBox").Text);
             Assert.Equal("-100", UI.Get<TextBox>(calibration, "CI_TextBox").Text);

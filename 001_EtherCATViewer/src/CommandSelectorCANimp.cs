@@ -598,8 +598,10 @@ namespace EtherCAT_Viewer
                 }
                 if (m_ReloadAfterSave)
                 {
+                    // Started after this tick, so the cleared send flag goes out before the
+                    // first read of the reload raises it again.
                     m_ReloadAfterSave = false;
-                    RefreshButton.PerformClick();
+                    BeginInvoke(new Action(RefreshButton.PerformClick));
                 }
                 else if ((statusValue & 0x7F) == 0)
                 {
