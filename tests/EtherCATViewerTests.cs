@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EtherCAT_Viewer;
@@ -246,6 +247,47 @@ namespace Viewers.Tests
                 dialog.CorrectForDropFillingDAD();
                 Assert.Same(plain, dialog.m_CommandInfoList);
             }
+        }
+
+        [Fact]
+        public void CalibrationDialogWritesSettingsCalibratesZeroAndSavesTheCalibration()
+        {
+            MainForm form = Connect("DAD 143");
+            Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "617.3"));
+            CommandSelectorCANimp dialog = new CommandSelectorCANimp(form, "1430", form.m_CommandInfoHandler);
+            UI.Set(form, "m_CommandSelectorCANimp", dialog);
+            dialog.Show();
+            CalibrationDialogCyc calibration = new CalibrationDialogCyc(dialog);
+            UI.Set(dialog, "m_CalibrationDialogCyc", calibration);
+            dialog.m_FromCalibrationDialog = true;
+            calibration.Show();
+            Assert.True(UI.Pump(() => UI.Get<Button>(calibration, "CalibrateZeroButton").Enabled, 10000));
+            TextBox status = UI.Get<TextBox>(calibration, "WaitWritingTextBox");
+
+            // Filter and motion: FM, FL, NR, NT written, then saved with WP
+            UI.Get<TextBox>(calibration, "NoMotionTimeTextBox").Text = "800";
+            List<string> messages = UI.Modal(() =>
+            {
+                UI.Click(calibration, "WriteSettingsButton_Click");
+                Assert.True(UI.Pump(() => UI.Get<Button>(calibration, "SaveSettingsButton").Enabled));
+                UI.Click(calibration, "SaveSettingsButton_Click");
+                UI.Pump(500);
+
+                // Zero: CB2, CE, CZ, GS, then AZ, AG and CV read again; the scale then shows 0
+                UI.Click(calibration, "CalibrateZeroButton_Click");
+                Assert.True(UI.Pump(() => status.Text == "CALIBRATING ZERO DONE." && UI.Get<Button>(calibration, "SaveCalibrationButton").Enabled, 10000), status.Text);
+                Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "0.0"));
+
+                UI.Click(calibration, "SaveCalibrationButton_Click");
+                Assert.True(UI.Pump(() => UI.Get<TextBox>(calibration, "TacTextBox").Text == "2", 5000));
+                UI.Pump(500);
+            });
+            Assert.Contains(messages, m => m.Contains("Calibration is saved."));
+            Assert.Equal("800", UI.Get<TextBox>(calibration, "NoMotionTimeTextBox").Text);
+            calibration.Close();
+            dialog.m_FromCalibrationDialog = false;
+            dialog.Close();
+            form.Close();
         }
     }
 }
