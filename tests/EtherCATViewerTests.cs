@@ -108,6 +108,20 @@ namespace Viewers.Tests
             Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "437.5"));
             UI.Click(form, "SetTareButton_Click");
             Assert.True(UI.Pump(() => Text(form, "TareSetTextBox") == "1"));
+
+            // Commands Cyclic lists the modules and reads the chosen module's commands
+            CommandSelectorCANimp dialog = new CommandSelectorCANimp(form, UI.Get<ModuleInfo[]>(form, "m_ModuleInfoList"), form.m_CommandInfoHandler);
+            UI.Set(form, "m_CommandSelectorCANimp", dialog);
+            dialog.Show();
+            Assert.Equal(3, UI.Get<ListView>(dialog, "ModulesListView").Items.Count);
+            Assert.Equal("Commands View for 1524", dialog.Text);
+            Assert.Equal("6414", dialog.m_DeviceId);
+            ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
+            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
+            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Communication").Selected = true;
+            Assert.True(UI.Pump(() => names.Items.Count == 4 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 8000));
+            Assert.Equal("1524", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ID").SubItems[4].Text);
+            dialog.Close();
             form.Close();
         }
 

@@ -119,6 +119,19 @@ namespace Viewers.Tests
                 UI.Click(terminal, "ReadCommandButton_Click");
                 Assert.True(UI.Pump(() => response.Text.Contains("Read result : 6")), response.Text);
                 terminal.Close();
+                UI.Set(dialog, "m_FromTerminalView", false);
+
+                modbus::EtherCAT_Viewer.CalibrationDialogCyc calibration = new modbus::EtherCAT_Viewer.CalibrationDialogCyc(dialog);
+                UI.Set(dialog, "m_CalibrationDialogCyc", calibration);
+                dialog.m_FromCalibrationDialog = true;
+                Assert.Empty(UI.Modal(() =>
+                {
+                    calibration.Show();
+                    Assert.True(UI.Pump(() => UI.Get<Button>(calibration, "CalibrateZeroButton").Enabled, 10000));
+                }));
+                Assert.Equal("6", ((ComboBox)UI.Get<ComboBox>(calibration, "FilterValueComboBox")).SelectedIndex.ToString());
+                Assert.Equal("10000", UI.Get<TextBox>(calibration, "GainValueTextBox").Text);
+                calibration.Close();
                 dialog.Close();
                 form.Close();
             }
