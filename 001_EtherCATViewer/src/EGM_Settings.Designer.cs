@@ -340,7 +340,7 @@ namespace EtherCAT_Viewer
             // 
             // ValuesLogViewButton
             // 
-            this.ValuesLogViewButton.Location = new System.Drawing.Point(572, 78);
+            this.ValuesLogViewButton.Location = new System.Drawing.Point(572, 333);
             this.ValuesLogViewButton.Name = "ValuesLogViewButton";
             this.ValuesLogViewButton.Size = new System.Drawing.Size(116, 23);
             this.ValuesLogViewButton.TabIndex = 29;
@@ -352,7 +352,7 @@ namespace EtherCAT_Viewer
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(714, 328);
+            this.ClientSize = new System.Drawing.Size(714, 368);
             this.Controls.Add(this.ValuesLogViewButton);
             this.Controls.Add(this.FactoryDefaultButton);
             this.Controls.Add(this.LoadFirmwareButton);
