@@ -117,8 +117,7 @@ namespace Viewers.Tests
             Assert.Equal("Commands View for 1524", dialog.Text);
             Assert.Equal("6414", dialog.m_DeviceId);
             ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
-            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
-            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Communication").Selected = true;
+            UI.SelectCommandGroup(dialog, "Communication");
             Assert.True(UI.Pump(() => names.Items.Count == 4 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 8000));
             Assert.Equal("1524", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ID").SubItems[4].Text);
             dialog.Close();
@@ -132,8 +131,7 @@ namespace Viewers.Tests
             UI.Modal(() => UI.Click(form, "CommandsExplicitButton_Click"), dialog =>
             {
                 ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
-                UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
-                UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Filter").Selected = true;
+                UI.SelectCommandGroup(dialog, "Filter");
                 Assert.Equal("3", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").SubItems[4].Text);
 
                 names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").Selected = true;
@@ -156,8 +154,7 @@ namespace Viewers.Tests
             Assert.NotEmpty(UI.Get<ListView>(dialog, "CommandsOverviewListView").Items);
 
             ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
-            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
-            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Motion").Selected = true;
+            UI.SelectCommandGroup(dialog, "Motion");
             bool done = UI.Pump(() => names.Items.Count == 2 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled);
             Assert.True(done, string.Join(",", names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text)));
             Assert.Equal(new[] { "NR 2", "NT 500" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
@@ -165,7 +162,7 @@ namespace Viewers.Tests
             // Write a calibration-protected value, then Save Value (CS): the device must get CS,
             // which counts the calibration (CE 1 -> 2), before the group is reloaded
             Func<string, string> value = code => names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == code).SubItems[4].Text;
-            UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Calibration").Selected = true;
+            UI.SelectCommandGroup(dialog, "Calibration");
             Assert.True(UI.Pump(() => names.Items.Count == 23 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 10000));
             Assert.Equal("1", value("CE"));
             UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandNames);
@@ -176,27 +173,19 @@ namespace Viewers.Tests
             UI.Click(dialog, "WriteValueButton_Click");
             Assert.True(UI.Pump(() => UI.Get<Button>(dialog, "SaveValueButton").Enabled && value("ZR") == "5"));
             UI.Modal(() => UI.Click(dialog, "SaveValueButton_Click"));
-            bool saved = UI.Pump(() => names.Items.Count == 23 && value("CE") == "2", 10000);
-            Assert.True(saved);
+            Assert.True(UI.Pump(() => names.Items.Count == 23 && value("CE") == "2", 10000));
             Assert.Equal("5", value("ZR"));
-            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandGroups);
 
             // Terminal View: write NR, read it back
             TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
             UI.Set(dialog, "m_TerminalWindowCAN", terminal);
             UI.Set(dialog, "m_FromTerminalView", true);
             terminal.Show();
-            UI.Get<TextBox>(terminal, "MainIndexTextBox").Text = "2400";
-            UI.Get<TextBox>(terminal, "SubIndexTextBox").Text = "03";
-            UI.Get<TextBox>(terminal, "CommandRequestTextBox").Text = "7";
-            UI.Click(terminal, "SendCommandButton_Click");
-            TextBox response = UI.Get<TextBox>(terminal, "CommandResponceTextBox");
+            TextBox response = UI.TerminalRequest(terminal, "2400", "03", "7");
             Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
-            UI.Get<TextBox>(terminal, "CommandRequestTextBox").Text = "";
-            UI.Click(terminal, "ReadCommandButton_Click");
+            UI.TerminalRequest(terminal, "2400", "03", null);
             Assert.True(UI.Pump(() => response.Text.Contains("Read result : 7")), response.Text);
-            UI.Get<TextBox>(terminal, "SubIndexTextBox").Text = "7F";
-            UI.Click(terminal, "ReadCommandButton_Click");
+            UI.TerminalRequest(terminal, "2400", "7F", null);
             Assert.True(UI.Pump(() => response.Text.Split('\n').Count(l => l.Contains("Read status")) == 2));
             terminal.Close();
             UI.Set(dialog, "m_FromTerminalView", false);

@@ -101,8 +101,7 @@ namespace Viewers.Tests
                 UI.Set(form, "m_CommandSelectorCANimp", dialog);
                 dialog.Show();
                 ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
-                UI.Set(dialog, "m_IndexChangedFrom", modbus::EtherCAT_Viewer.IndexChangedFrom.CommandGroups);
-                UI.Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == "Filter").Selected = true;
+                UI.SelectCommandGroup(dialog, "Filter");
                 Assert.True(UI.Pump(() => names.Items.Count == 2 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled));
                 Assert.Equal(new[] { "FL 3", "FM 0" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
 
@@ -110,13 +109,9 @@ namespace Viewers.Tests
                 UI.Set(dialog, "m_TerminalWindowCAN", terminal);
                 UI.Set(dialog, "m_FromTerminalView", true);
                 terminal.Show();
-                UI.Get<TextBox>(terminal, "MainIndexTextBox").Text = "2400";
-                UI.Get<TextBox>(terminal, "SubIndexTextBox").Text = "02";
-                UI.Get<TextBox>(terminal, "CommandRequestTextBox").Text = "6";
-                UI.Click(terminal, "SendCommandButton_Click");
-                TextBox response = UI.Get<TextBox>(terminal, "CommandResponceTextBox");
+                TextBox response = UI.TerminalRequest(terminal, "2400", "02", "6");
                 Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
-                UI.Click(terminal, "ReadCommandButton_Click");
+                UI.TerminalRequest(terminal, "2400", "02", null);
                 Assert.True(UI.Pump(() => response.Text.Contains("Read result : 6")), response.Text);
                 terminal.Close();
                 UI.Set(dialog, "m_FromTerminalView", false);

@@ -14,9 +14,9 @@ namespace Viewers.Tests
     [Collection("UI")]
     public class ServiceCommandsTests
     {
-        const string Port = "/dev/ttyUSB7";
+        internal const string Port = "/dev/ttyUSB7";
 
-        static EGM_Settings Open(MainForm parent, int baudIndex)
+        internal static EGM_Settings Open(MainForm parent, int baudIndex)
         {
             EGM_Settings settings = new EGM_Settings(parent);
             settings.Show();

@@ -38,6 +38,36 @@ namespace Viewers.Tests
         }
 
         /// <summary>
+        /// Picks a group in a command dialog's group list, as coming from that list.
+        /// </summary>
+        public static void SelectCommandGroup(Form dialog, string group)
+        {
+            FieldInfo from = dialog.GetType().GetField("m_IndexChangedFrom", BindingFlags.Instance | BindingFlags.NonPublic);
+            from.SetValue(dialog, Enum.Parse(from.FieldType, "CommandGroups"));
+            Get<ListView>(dialog, "CommandGroupsListView").Items.Cast<ListViewItem>().First(i => (string)i.Tag == group).Selected = true;
+        }
+
+        /// <summary>
+        /// Terminal View: writes the value to index/subindex, or reads it when value is null.
+        /// Returns the response box.
+        /// </summary>
+        public static TextBox TerminalRequest(Form terminal, string index, string subindex, string value)
+        {
+            Get<TextBox>(terminal, "MainIndexTextBox").Text = index;
+            Get<TextBox>(terminal, "SubIndexTextBox").Text = subindex;
+            if (value != null)
+            {
+                Get<TextBox>(terminal, "CommandRequestTextBox").Text = value;
+                Click(terminal, "SendCommandButton_Click");
+            }
+            else
+            {
+                Click(terminal, "ReadCommandButton_Click");
+            }
+            return Get<TextBox>(terminal, "CommandResponceTextBox");
+        }
+
+        /// <summary>
         /// Runs the message loop until the condition holds; false after the timeout.
         /// </summary>
         public static bool Pump(Func<bool> until, int timeoutMs = 5000)

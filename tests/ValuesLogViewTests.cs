@@ -32,14 +32,10 @@ namespace Viewers.Tests
         [Fact]
         public void ServiceCommandsOpensTheLogOfTheListedParameters()
         {
-            using (new DeviceStandIn("--type egm --serial /dev/ttyUSB7"))
+            using (new DeviceStandIn("--type egm --serial " + ServiceCommandsTests.Port))
             using (EtherCAT_Viewer.MainForm parent = new EtherCAT_Viewer.MainForm())
             {
-                EGM_Settings settings = new EGM_Settings(parent);
-                settings.Show();
-                ComboBox ports = UI.Get<ComboBox>(settings, "PortBusComboBox");
-                ports.SelectedIndex = ports.Items.IndexOf("/dev/ttyUSB7");
-                UI.Get<ComboBox>(settings, "BaudRateComboBox").SelectedIndex = 1;
+                EGM_Settings settings = ServiceCommandsTests.Open(parent, 1);
                 UI.Click(settings, "ConnectDeviceButton_Click");
 
                 string log = null;
