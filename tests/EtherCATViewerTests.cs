@@ -120,6 +120,16 @@ namespace Viewers.Tests
             UI.SelectCommandGroup(dialog, "Communication");
             Assert.True(UI.Pump(() => names.Items.Count == 4 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 8000));
             Assert.Equal("1524", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ID").SubItems[4].Text);
+
+            // Terminal View reads a range error with the EGM 187's table
+            TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
+            UI.Set(dialog, "m_TerminalWindowCAN", terminal);
+            UI.Set(dialog, "m_FromTerminalView", true);
+            terminal.Show();
+            TextBox response = UI.TerminalRequest(terminal, "2400", "02", "12");
+            Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
+            terminal.Close();
+            UI.Set(dialog, "m_FromTerminalView", false);
             dialog.Close();
             form.Close();
         }
@@ -159,9 +169,22 @@ namespace Viewers.Tests
             Assert.True(done, string.Join(",", names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text)));
             Assert.Equal(new[] { "NR 2", "NT 500" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
 
+            // A refused write followed by Save Value (WP) leaves the row at the device's value
+            Func<string, string> value = code => names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == code).SubItems[4].Text;
+            UI.SelectCommandGroup(dialog, "Filter");
+            Assert.True(UI.Pump(() => names.Items.Count == 2 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled));
+            UI.Set(dialog, "m_IndexChangedFrom", IndexChangedFrom.CommandNames);
+            names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "FL").Selected = true;
+            UI.Get<TextBox>(dialog, "WriteValueTextBox").Text = "5";
+            UI.Click(dialog, "WriteValueButton_Click");
+            Assert.True(UI.Pump(() => UI.Get<Button>(dialog, "SaveValueButton").Enabled && value("FL") == "5"));
+            UI.Get<TextBox>(dialog, "WriteValueTextBox").Text = "12";
+            Assert.Contains("Command value out of range!", string.Join("|", UI.Modal(() => UI.Click(dialog, "WriteValueButton_Click"))));
+            UI.Click(dialog, "SaveValueButton_Click");
+            Assert.False(UI.Pump(() => value("FL") != "5", 1500), value("FL"));
+
             // Write a calibration-protected value, then Save Value (CS): the device must get CS,
             // which counts the calibration (CE 1 -> 2), before the group is reloaded
-            Func<string, string> value = code => names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == code).SubItems[4].Text;
             UI.SelectCommandGroup(dialog, "Calibration");
             Assert.True(UI.Pump(() => names.Items.Count == 23 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 10000));
             Assert.Equal("1", value("CE"));
@@ -187,6 +210,8 @@ namespace Viewers.Tests
             Assert.True(UI.Pump(() => response.Text.Contains("Read result : 7")), response.Text);
             UI.TerminalRequest(terminal, "2400", "7F", null);
             Assert.True(UI.Pump(() => response.Text.Split('\n').Count(l => l.Contains("Read status")) == 2));
+            UI.TerminalRequest(terminal, "2400", "02", "12");
+            Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
             terminal.Close();
             UI.Set(dialog, "m_FromTerminalView", false);
 

@@ -73,6 +73,24 @@ namespace Viewers.Tests
         }
 
         [Fact]
+        public void ExitClosesTheConnection()
+        {
+            // Established TCP connections to or from port 502 (01F6), as the system lists them
+            Func<int> established = () => new[] { "/proc/net/tcp", "/proc/net/tcp6" }.SelectMany(File.ReadLines)
+                .Select(l => l.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+                .Count(f => (f[1].EndsWith(":01F6") || f[2].EndsWith(":01F6")) && f[3] == "01");
+            using (new DeviceStandIn("--type dad --modbus 502"))
+            {
+                MainForm form = Connect();
+                Assert.True(UI.Pump(() => Text(form, "CyclicData1TextBox") == "617.3"));
+                Assert.Equal(2, established());
+                UI.Click(form, "ExitButton_Click");
+                Assert.True(form.IsDisposed);
+                Assert.True(UI.Pump(() => established() == 0), established().ToString());
+            }
+        }
+
+        [Fact]
         public void EgmModuleScanAndModuleChoice()
         {
             using (new DeviceStandIn("--type egm --modbus 502"))

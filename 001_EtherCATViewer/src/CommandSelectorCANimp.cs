@@ -971,10 +971,10 @@ namespace EtherCAT_Viewer
                     WaitWritingTextBox.Visible = true;
                     WaitWritingTextBox.Text = "WRITING. WAIT!";
 
-                    m_FromWriteValue = true;
                     if (m_CurrentCommandInfo.deviceCanCommand.DataType == "BOOL")
                     {
                         // Writing a BOOL sends its Min string as the value.
+                        m_FromWriteValue = true;
                         m_Parent.StartWriteCommandValue(m_CurrentCommandInfo.deviceCanCommand.Index, m_CurrentCommandInfo.deviceCanCommand.Subindex, m_Parent.m_CurrentModule, m_CurrentCommandInfo.deviceCanCommand.Min);
                         WriteValueButton.Enabled = !CalibrateEnableButton.Visible;
                     }
@@ -1003,6 +1003,7 @@ namespace EtherCAT_Viewer
                                 m_ModuleInfoList[ModulesListView.SelectedItems[0].Index].DecimalPoint = writeStr;
                             }
                         }
+                        m_FromWriteValue = true;
                         m_Parent.StartWriteCommandValue(m_CurrentCommandInfo.deviceCanCommand.Index, m_CurrentCommandInfo.deviceCanCommand.Subindex, m_Parent.m_CurrentModule, writeStr);
                     }
                     else

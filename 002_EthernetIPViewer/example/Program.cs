@@ -24,7 +24,12 @@ namespace EthernetIP_Example
 
             TextBox valueBox = new TextBox();
             CommandEditInfo filter = new CommandEditInfo(Command("Filter value", "FL", "RW", "Filter", "2400", "02", "0", "9"), new Label(), valueBox, BoxType.TxtBox);
-            Console.WriteLine("Read FL: " + (filter.InitReadValues(selector) ? filter.ReadValue : "failed"));
+            if (!filter.InitReadValues(selector))
+            {
+                Console.WriteLine("Read FL: failed");
+                return;
+            }
+            Console.WriteLine("Read FL: " + filter.ReadValue);
 
             filter.UpdateValueBox(((int.Parse(filter.ReadValue) + 1) % 10).ToString());
             filter.ValidateChange(BoxType.TxtBox, true, 1);

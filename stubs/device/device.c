@@ -324,6 +324,11 @@ static void put_float(uint8_t *p, double v)
     memcpy(p, &f, 4);
 }
 
+/* Status codes of the errors above in TerminalWindowCAN.WriteStatusValue's tables, the nearest
+   entry where a table has no exact one: the DAD 143's, and the one of every other device */
+static const uint8_t dad_codes[] = { 0, 0x01, 0x07, 0x06, 0x03, 0x04, 0x05 };
+static const uint8_t egm_codes[] = { 0, 0x05, 0x06, 0x07, 0x04, 0x05, 0x05 };
+
 /* Runs the request in the output image when its send flag has just been raised */
 static void device_request(device *dev, int send_at, int rw_at, int index_at, int sub_at, int value_at,
                            int module, int status_at, int result_at)
@@ -344,7 +349,7 @@ static void device_request(device *dev, int send_at, int rw_at, int index_at, in
             err = device_od_write(dev, module, index, subindex, get32(&dev->out[value_at]));
         }
         dev->toggle ^= 0x80;
-        put32(&dev->in[status_at], dev->toggle | err);
+        put32(&dev->in[status_at], dev->toggle | (dev->type == DEV_DAD143 ? dad_codes : egm_codes)[err]);
         put32(&dev->in[result_at], err == ERR_OK ? value : 0);
     }
     dev->last_send = send;

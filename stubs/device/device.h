@@ -19,15 +19,15 @@
 #define MAX_OD 64
 #define MAX_SERVICE 24
 
-/* Error codes in the low 7 bits of the status word; 0 = OK */
+/* Errors of the model; the status word carries each as the code that the viewers' table for
+   the device gives it (device_request), 0 = OK */
 #define ERR_OK          0
 #define ERR_NOT_FOUND   1
 #define ERR_READ_ONLY   2
 #define ERR_WRITE_ONLY  3
 #define ERR_RANGE       4
-#define ERR_NOT_STABLE  34
-#define ERR_CAL_CLOSED  30
-#define ERR_CAL_ID      31
+#define ERR_CAL_CLOSED  5
+#define ERR_CAL_ID      6
 
 typedef struct
 {
