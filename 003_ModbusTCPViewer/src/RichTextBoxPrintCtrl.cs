@@ -18,7 +18,7 @@ namespace Modbus_TCP_Viewer
         public int Print(int charFrom, int charTo, PrintPageEventArgs e)
         {
             Rectangle bounds = e.MarginBounds;
-            StringFormat format = new StringFormat();
+            StringFormat format = new StringFormat(StringFormatFlags.NoClip);
             format.SetTabStops(0, new float[] { 40, 40, 40, 40, 40, 40, 40, 40 });
             float y = bounds.Top;
             int index = charFrom;
