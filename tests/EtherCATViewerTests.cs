@@ -122,14 +122,11 @@ namespace Viewers.Tests
             Assert.Equal("1524", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ID").SubItems[4].Text);
 
             // Terminal View reads a range error with the EGM 187's table
-            TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
-            UI.Set(dialog, "m_TerminalWindowCAN", terminal);
-            UI.Set(dialog, "m_FromTerminalView", true);
-            terminal.Show();
-            TextBox response = UI.TerminalRequest(terminal, "2400", "02", "12");
-            Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
-            terminal.Close();
-            UI.Set(dialog, "m_FromTerminalView", false);
+            UI.InTerminalView(dialog, terminal =>
+            {
+                TextBox response = UI.TerminalRequest(terminal, "2400", "02", "12");
+                Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
+            });
             dialog.Close();
             form.Close();
         }
@@ -200,20 +197,17 @@ namespace Viewers.Tests
             Assert.Equal("5", value("ZR"));
 
             // Terminal View: write NR, read it back
-            TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
-            UI.Set(dialog, "m_TerminalWindowCAN", terminal);
-            UI.Set(dialog, "m_FromTerminalView", true);
-            terminal.Show();
-            TextBox response = UI.TerminalRequest(terminal, "2400", "03", "7");
-            Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
-            UI.TerminalRequest(terminal, "2400", "03", null);
-            Assert.True(UI.Pump(() => response.Text.Contains("Read result : 7")), response.Text);
-            UI.TerminalRequest(terminal, "2400", "7F", null);
-            Assert.True(UI.Pump(() => response.Text.Split('\n').Count(l => l.Contains("Read status")) == 2));
-            UI.TerminalRequest(terminal, "2400", "02", "12");
-            Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
-            terminal.Close();
-            UI.Set(dialog, "m_FromTerminalView", false);
+            UI.InTerminalView(dialog, terminal =>
+            {
+                TextBox response = UI.TerminalRequest(terminal, "2400", "03", "7");
+                Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
+                UI.TerminalRequest(terminal, "2400", "03", null);
+                Assert.True(UI.Pump(() => response.Text.Contains("Read result : 7")), response.Text);
+                UI.TerminalRequest(terminal, "2400", "7F", null);
+                Assert.True(UI.Pump(() => response.Text.Split('\n').Count(l => l.Contains("Read status")) == 2));
+                UI.TerminalRequest(terminal, "2400", "02", "12");
+                Assert.True(UI.Pump(() => response.Text.Contains("Write status: Parameter is out of range")), response.Text);
+            });
 
             // Calibration Dialog: reads every parameter
             CalibrationDialogCyc calibration = new CalibrationDialogCyc(dialog);

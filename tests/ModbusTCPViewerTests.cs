@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Xunit;
 using MainForm = modbus::Modbus_TCP_Viewer.MainForm;
 using CommandSelectorCANimp = modbus::EtherCAT_Viewer.CommandSelectorCANimp;
-using TerminalWindowCAN = modbus::EtherCAT_Viewer.TerminalWindowCAN;
 
 namespace Viewers.Tests
 {
@@ -123,16 +122,13 @@ namespace Viewers.Tests
                 Assert.True(UI.Pump(() => names.Items.Count == 2 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled));
                 Assert.Equal(new[] { "FL 3", "FM 0" }, names.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text + " " + i.SubItems[4].Text).OrderBy(s => s));
 
-                TerminalWindowCAN terminal = new TerminalWindowCAN(dialog);
-                UI.Set(dialog, "m_TerminalWindowCAN", terminal);
-                UI.Set(dialog, "m_FromTerminalView", true);
-                terminal.Show();
-                TextBox response = UI.TerminalRequest(terminal, "2400", "02", "6");
-                Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
-                UI.TerminalRequest(terminal, "2400", "02", null);
-                Assert.True(UI.Pump(() => response.Text.Contains("Read result : 6")), response.Text);
-                terminal.Close();
-                UI.Set(dialog, "m_FromTerminalView", false);
+                UI.InTerminalView(dialog, terminal =>
+                {
+                    TextBox response = UI.TerminalRequest(terminal, "2400", "02", "6");
+                    Assert.True(UI.Pump(() => response.Text.Contains("Write status")), response.Text);
+                    UI.TerminalRequest(terminal, "2400", "02", null);
+                    Assert.True(UI.Pump(() => response.Text.Contains("Read result : 6")), response.Text);
+                });
 
                 modbus::EtherCAT_Viewer.CalibrationDialogCyc calibration = new modbus::EtherCAT_Viewer.CalibrationDialogCyc(dialog);
                 UI.Set(dialog, "m_CalibrationDialogCyc", calibration);

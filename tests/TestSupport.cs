@@ -48,6 +48,27 @@ namespace Viewers.Tests
         }
 
         /// <summary>
+        /// Opens Terminal View over a command dialog as its Terminal View button does (modeless
+        /// here, so the steps can drive it), runs the steps and closes it again.
+        /// </summary>
+        public static void InTerminalView(Form dialog, Action<Form> steps)
+        {
+            Form terminal = (Form)Activator.CreateInstance(dialog.GetType().Assembly.GetType("EtherCAT_Viewer.TerminalWindowCAN"), dialog);
+            Set(dialog, "m_TerminalWindowCAN", terminal);
+            Set(dialog, "m_FromTerminalView", true);
+            terminal.Show();
+            try
+            {
+                steps(terminal);
+            }
+            finally
+            {
+                terminal.Close();
+                Set(dialog, "m_FromTerminalView", false);
+            }
+        }
+
+        /// <summary>
         /// Terminal View: writes the value to index/subindex, or reads it when value is null.
         /// Returns the response box.
         /// </summary>
