@@ -118,7 +118,11 @@ namespace Viewers.Tests
             Assert.Equal("6414", dialog.m_DeviceId);
             ListView names = UI.Get<ListView>(dialog, "CommandNamesListView");
             UI.SelectCommandGroup(dialog, "Communication");
+            // While the group is read, Reload All, hex display and the module choice wait for it
+            Control[] waiting = { UI.Get<Button>(dialog, "RefreshButton"), UI.Get<CheckBox>(dialog, "IntHexCheckbox"), UI.Get<ListView>(dialog, "ModulesListView") };
+            Assert.DoesNotContain(waiting, c => c.Enabled);
             Assert.True(UI.Pump(() => names.Items.Count == 4 && UI.Get<ListView>(dialog, "CommandGroupsListView").Enabled, 8000));
+            Assert.All(waiting, c => Assert.True(c.Enabled));
             Assert.Equal("1524", names.Items.Cast<ListViewItem>().First(i => i.SubItems[3].Text == "ID").SubItems[4].Text);
 
             // Terminal View reads a range error with the EGM 187's table
@@ -306,6 +310,12 @@ namespace Viewers.Tests
             });
             Assert.Contains(messages, m => m.Contains("Calibration is saved."));
             Assert.Equal("800", UI.Get<TextBox>(calibration, "NoMotionTimeTextBox").Text);
+
+            // An illegal ZR, then one out of range: entering another box names the range
+            TextBox zeroRange = UI.Get<TextBox>(calibration, "ZR_TextBox");
+            UI.Modal(() => zeroRange.Text = "abc");
+            zeroRange.Text = "500";
+            Assert.Contains("value is out of range!", string.Join("|", UI.Modal(() => UI.Call(calibration, "CalibrationCommandBox_Enter", UI.Get<TextBox>(calibration, "ZI_TextBox"), EventArgs.Empty))));
             calibration.Close();
             dialog.m_FromCalibrationDialog = false;
             dialog.Close();

@@ -79,8 +79,19 @@ namespace Viewers.Tests
             box.Text = "abc";
             Assert.Contains("Illegal 'FL text' value", string.Join("|", UI.Modal(() => row.ValidateChange(BoxType.TxtBox, true, 1))));
             Assert.False(row.Value_Ok);
+            box.Text = "150";                                   // out of range after an illegal value
+            row.ValidateChange(BoxType.TxtBox, true, 1);
+            Assert.True(row.Value_Ok && !row.Range_Ok);
             box.Text = "";
             Assert.Empty(UI.Modal(() => row.ValidateChange(BoxType.TxtBox, true, 1)));
+
+            TextBox cycBox = new TextBox();
+            CommandEditInfoCyc cycRow = new CommandEditInfoCyc(Command("FL", "2400", "02", "0", "100"), new Label(), cycBox, BoxType.TxtBox);
+            cycBox.Text = "abc";
+            UI.Modal(() => cycRow.ValidateChange(BoxType.TxtBox, true, 1));
+            cycBox.Text = "150";
+            cycRow.ValidateChange(BoxType.TxtBox, true, 1);
+            Assert.True(cycRow.Value_Ok && !cycRow.Range_Ok);
 
             ComboBox combo = new ComboBox();
             combo.Items.AddRange(new object[] { "IIR", "FIR" });

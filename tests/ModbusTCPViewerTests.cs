@@ -96,6 +96,7 @@ namespace Viewers.Tests
             {
                 MainForm form = Connect();
                 Assert.Equal("EGM 187.1", Text(form, "DeviceNameText"));
+                UI.Get<Button>(form, "SetTareButton").PerformClick();      // during the scan: no module yet
                 ListView modules = UI.Get<ListView>(form, "ModulesListView");
                 Assert.True(UI.Pump(() => modules.Items.Count == 3 && UI.Get<GroupBox>(form, "ModulesGroupBox").Enabled, 8000));
                 Assert.Equal(new[] { "1520", "1524", "6410" }, modules.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));

@@ -73,21 +73,34 @@ namespace Viewers.Tests
         [Fact]
         public void FindBaudRateFindsTheDeviceAndASilentDeviceIsNotFound()
         {
-            using (DeviceStandIn device = new DeviceStandIn("--type dad --serial " + Port))
             using (MainForm parent = new MainForm())
             {
-                EGM_Settings settings = Open(parent, 0);
-                string messages = string.Join("|", UI.Modal(() => UI.Click(settings, "ConnectDeviceButton_Click")));
-                Assert.True(messages.Contains("No Device found!"), messages + string.Join(",", UI.Get<ComboBox>(settings, "PortBusComboBox").Items.Cast<object>()));
+                EGM_Settings settings;
+                using (new DeviceStandIn("--type dad --serial " + Port))
+                {
+                    settings = Open(parent, 0);
+                    string messages = string.Join("|", UI.Modal(() => UI.Click(settings, "ConnectDeviceButton_Click")));
+                    Assert.True(messages.Contains("No Device found!"), messages + string.Join(",", UI.Get<ComboBox>(settings, "PortBusComboBox").Items.Cast<object>()));
 
+                    UI.Click(settings, "AutoBaudrateButton_Click");
+                    Assert.Equal("Found Baud Rate:", UI.Get<Control>(settings, "DeviceNameLabel").Text);
+                    Assert.Equal(19200, UI.Get<ComboBox>(settings, "BaudRateComboBox").SelectedItem);
+
+                    UI.Click(settings, "ConnectDeviceButton_Click");
+                    Assert.Equal("DAD 143", UI.Get<Control>(settings, "DeviceNameText").Text);
+                    Assert.Equal("1", Parameter(settings, "Identification Value"));
+                    Assert.False(UI.Get<Button>(settings, "FactoryDefaultButton").Enabled);
+                    UI.Click(settings, "ConnectDeviceButton_Click");
+                }
+
+                // With nothing answering, the search finds no rate and the chosen 19200 stays
                 UI.Click(settings, "AutoBaudrateButton_Click");
-                Assert.Equal("Found Baud Rate:", UI.Get<Control>(settings, "DeviceNameLabel").Text);
-                Assert.Equal(19200, UI.Get<ComboBox>(settings, "BaudRateComboBox").SelectedItem);
-
-                UI.Click(settings, "ConnectDeviceButton_Click");
-                Assert.Equal("DAD 143", UI.Get<Control>(settings, "DeviceNameText").Text);
-                Assert.Equal("1", Parameter(settings, "Identification Value"));
-                Assert.False(UI.Get<Button>(settings, "FactoryDefaultButton").Enabled);
+                using (new DeviceStandIn("--type dad --serial " + Port))
+                {
+                    string messages = string.Join("|", UI.Modal(() => UI.Click(settings, "ConnectDeviceButton_Click")));
+                    Assert.True(messages == "", messages);
+                    Assert.Equal("DAD 143", UI.Get<Control>(settings, "DeviceNameText").Text);
+                }
                 settings.Close();
             }
         }

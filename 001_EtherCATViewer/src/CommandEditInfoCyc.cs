@@ -112,6 +112,7 @@ namespace EtherCAT_Viewer
                         // int.Parse throws on empty, non-numeric or out-of-range text, which lands
                         // in the catch and clears Value_Ok.
                         int check = int.Parse(((TextBox)CommandObjectBox).Text);
+                        Value_Ok = true;
                         ValidateRange(check,usedBox);
                     }
                     else
@@ -119,6 +120,7 @@ namespace EtherCAT_Viewer
                         // float.Parse uses the current culture, so the decimal separator must
                         // match the Windows regional settings.
                         float checkVal = float.Parse(((TextBox)CommandObjectBox).Text);
+                        Value_Ok = true;
                         // The float is scaled to an integer before the range check, e.g. "12.5"
                         // with factor 10 becomes 125; Convert.ToInt32 rounds half to even and
                         // throws on overflow, which is caught below.

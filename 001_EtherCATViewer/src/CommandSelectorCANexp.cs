@@ -397,14 +397,14 @@ namespace EtherCAT_Viewer
                     if (!CheckForAddCommandNamesSpecial(commandInfo))
                     {
                         string value;
+                        int intValue;
                         bool readOK = m_Parent.ReadCommandValue(commandInfo, m_Parent.m_CurrentModule, out value);
                         if (readOK)
                         {
                             // Hex display skips REAL, IV and ID, e.g. "255" shows as "FF". A value
-                            // that int.Parse rejects ends the whole update through the outer
-                            // catch.
-                            if (m_ValueAsHex && (commandInfo.deviceCanCommand.DataType != "REAL") && (commandInfo.COMCmd != "IV") && (commandInfo.COMCmd != "ID"))
-                              value = int.Parse(value).ToString("X");
+                            // that is not an Int32 is shown as read.
+                            if (m_ValueAsHex && (commandInfo.deviceCanCommand.DataType != "REAL") && (commandInfo.COMCmd != "IV") && (commandInfo.COMCmd != "ID") && int.TryParse(value, out intValue))
+                              value = intValue.ToString("X");
                         }    
                         else
                           value = "ERR";
@@ -773,10 +773,11 @@ namespace EtherCAT_Viewer
                     ShowWriteWait(false, commandInfo.deviceCanCommand.DataType == "BOOL");
                     if (writeOK)
                     {
-                        // Write-only rows keep showing WROnlyStr instead of the written value.
+                        // Write-only rows keep showing WROnlyStr instead of the written value; a
+                        // BOOL row shows the Min value that was sent.
                         if (commandInfo.CmdAccess != "W")
                         {
-                            this.CommandNamesListView.SelectedItems[0].SubItems[4].Text = WriteValueTextBox.Text;
+                            this.CommandNamesListView.SelectedItems[0].SubItems[4].Text = (commandInfo.deviceCanCommand.DataType == "BOOL") ? commandInfo.deviceCanCommand.Min : WriteValueTextBox.Text;
                             WriteValueButton.Enabled = false;
                         }
                     }

@@ -450,8 +450,9 @@ namespace EtherCAT_Viewer
         /// <summary>
         /// Reads are chained one at a time. This starts the first read, and EndReadCommandValue
         /// continues from m_CurrentGroupCommandInfoListIndex. Write-only entries are listed without
-        /// a read. The overview and group lists stay disabled until the chain ends; if every entry
-        /// is write-only, no read starts and they are never disabled.
+        /// a read. The overview, group and module lists, Reload All and the hex display stay
+        /// disabled until the chain ends; if every entry is write-only, no read starts and they
+        /// are never disabled.
         /// </summary>
         public void StartUpdateCommandNamesListView(CommandInfo[] commandInfoList)
         {
@@ -467,6 +468,9 @@ namespace EtherCAT_Viewer
                     {
                         CommandsOverviewListView.Enabled = false;
                         CommandGroupsListView.Enabled = false;
+                        ModulesListView.Enabled = false;
+                        RefreshButton.Enabled = false;
+                        IntHexCheckbox.Enabled = false;
                         m_Parent.StartReadCommandValue(commandInfo.deviceCanCommand.Index, commandInfo.deviceCanCommand.Subindex, m_Parent.m_CurrentModule);
 
                         break;                                              // continued in EndReadCommandValue()
@@ -563,6 +567,9 @@ namespace EtherCAT_Viewer
                 {
                     CommandsOverviewListView.Enabled = true;
                     CommandGroupsListView.Enabled = true;
+                    ModulesListView.Enabled = true;
+                    RefreshButton.Enabled = true;
+                    IntHexCheckbox.Enabled = true;
                     if (CommandNamesListView.Items.Count > 0)
                     {
                         CommandNamesListView.Update();
@@ -609,10 +616,10 @@ namespace EtherCAT_Viewer
                     if (m_FromWriteValue)
                     {
                         // Write-only rows keep their placeholder; other rows show the text just
-                        // written, in the base it was typed in.
+                        // written, in the base it was typed in, or a BOOL's Min value that was sent.
                         if (m_CurrentCommandInfo.CmdAccess != "W")                          // Refresh listview
                         {
-                            CommandNamesListView.SelectedItems[0].SubItems[4].Text = WriteValueTextBox.Text;
+                            CommandNamesListView.SelectedItems[0].SubItems[4].Text = (m_CurrentCommandInfo.deviceCanCommand.DataType == "BOOL") ? m_CurrentCommandInfo.deviceCanCommand.Min : WriteValueTextBox.Text;
                             WriteValueButton.Enabled = false;
                         }
                         SaveValueButton.Enabled = true;
@@ -753,8 +760,9 @@ namespace EtherCAT_Viewer
 
                     CalibrateEnableButton.Visible = false;
                     SaveValueButton.Visible = false;
-                    RefreshButton.Enabled = true;
-                    IntHexCheckbox.Enabled = true;
+                    // Left disabled while the group's reads are still running.
+                    RefreshButton.Enabled = CommandGroupsListView.Enabled;
+                    IntHexCheckbox.Enabled = CommandGroupsListView.Enabled;
                 }
                 catch
                 {

@@ -110,6 +110,15 @@ namespace EtherCAT_Viewer
                     MessageBox.Show("Error when selecting network!\r\nPlease make sure that the Npcap driver is installed on your computer.");
                     return;
                 }
+                catch (Exception ex)
+                {
+                    // The previous session may be stopped by now, so no network or device is left
+                    // to offer.
+                    FoundDevicesListView.Items.Clear();
+                    m_SelectedNetworkStr = null;
+                    MessageBox.Show("Error when selecting network!\r\n" + ex.Message);
+                    return;
+                }
 
                 FoundDevicesListView.Items.Clear();
                 if (NoDevice > 0)

@@ -554,6 +554,9 @@ namespace EtherCAT_Viewer
                         m_ServicePortInterface.ClosePort();
                     }
                 }
+                // No rate answered: the rate chosen before the search stays in use.
+                m_ServicePortInfo.comBaudRate = aCurrentBaudrate;
+                m_ServicePortInfo.baudRateStr = aCurrentBaudrateStr;
             }
             
             catch

@@ -223,11 +223,12 @@ namespace EtherCAT_Viewer
                 }
 
                 // The value is always passed on as a decimal string, whatever the entry format:
-                // "FF" in hex mode is sent as "255". A parse failure sends nothing.
+                // "FF" in hex mode is sent as "255". A parse failure sends nothing and is logged.
                 m_Parent.StartWriteCommandTerminalView(canIndex, canSubIndex, param.ToString());
             }
             catch
             {
+                AppendLineToResponseTextBox("Bad command value!");
             }
         }
 

@@ -193,11 +193,13 @@ namespace Ethernet_IP_Viewer
                         if (asInt)
                         {
                             Int32 val = Int32.Parse(((TextBox)CommandObjectBox).Text);
+                            Value_Ok = true;
                             ValidateRange(val, usedBox);
                         }
                         else
                         {
                             Single val = Single.Parse(((TextBox)CommandObjectBox).Text);
+                            Value_Ok = true;
                             // Decimal input is scaled to the device's integer units before the
                             // range check, e.g. 1.5 with factor 10 checks 15.
                             ValidateRange(Convert.ToInt32(val * adjustmentFactor), usedBox);

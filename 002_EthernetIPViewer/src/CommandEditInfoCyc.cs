@@ -73,6 +73,7 @@ namespace Ethernet_IP_Viewer
           if (asInt == true)
           {
             int value = int.Parse(((TextBox)(CommandObjectBox)).Text);
+            Value_Ok = true;
             ValidateRange(value, usedBox);
           }
           else
@@ -81,6 +82,7 @@ namespace Ethernet_IP_Viewer
             // adjustmentFactor 100 is checked as 125. Parsing uses the current culture's decimal
             // separator.
             float value = (float)(float.Parse(((TextBox)(CommandObjectBox)).Text));
+            Value_Ok = true;
             ValidateRange(Convert.ToInt32(value * adjustmentFactor), usedBox);
           }
         }

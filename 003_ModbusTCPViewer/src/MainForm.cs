@@ -87,7 +87,8 @@ namespace Modbus_TCP_Viewer
             m_SendCounter               = 0;
 
             // Must exist before any tare, zero or Gross/Net action indexes it by module number.
-            m_EGM_Data_Out.ModuleCmd = new byte[16];
+            // One byte for each of the 20 module numbers the scan covers.
+            m_EGM_Data_Out.ModuleCmd = new byte[20];
 
             // Init tool variables
             m_ModbusPortInfo                    = new PortInfo();
@@ -345,11 +346,13 @@ namespace Modbus_TCP_Viewer
                                 m_WaitingForResult          = false;
                                 m_ModuleInfoListTmp         = new List<ModuleInfo>();
 
-                                WeigthSettingsGroupBox.Enabled  = true;
-                                SetTareButton.Enabled           = true;
-                                SetZeroButton.Enabled           = true;
-                                ResetTareButton.Enabled         = true;
-                                ResetZeroButton.Enabled         = true;
+                                // The weight settings address the current module, so they are
+                                // enabled only when the scan has found one.
+                                WeigthSettingsGroupBox.Enabled  = false;
+                                SetTareButton.Enabled           = false;
+                                SetZeroButton.Enabled           = false;
+                                ResetTareButton.Enabled         = false;
+                                ResetZeroButton.Enabled         = false;
                                 
                                 // START CONTINOUS COMMUNICATION WITH THE DEVICE .
                                 m_DoContinue                    = true;
@@ -777,14 +780,19 @@ namespace Modbus_TCP_Viewer
                                                 m_CurrentIndex = 0;
 
                                                 // If no module was found, the list stays empty,
-                                                // m_CurrentModule stays 0 and module data is never
-                                                // read.
+                                                // m_CurrentModule stays 0, module data is never
+                                                // read and the weight settings stay disabled.
                                                 if (m_ModuleInfoListTmp.Count() > 0)
                                                 {
                                                     m_ModuleInfoList = m_ModuleInfoListTmp.ToArray();
                                                     m_CurrentModule = m_ModuleInfoList[0].ModuleNumber;
                                                     m_CurrentDevice_DP = m_ModuleInfoList[0].DecimalPoint;
                                                     ModulesGroupBox.Enabled = true;
+                                                    WeigthSettingsGroupBox.Enabled = true;
+                                                    SetTareButton.Enabled = true;
+                                                    SetZeroButton.Enabled = true;
+                                                    ResetTareButton.Enabled = true;
+                                                    ResetZeroButton.Enabled = true;
                                                     // Selecting the item raises
                                                     // ModulesListView_SelectedIndexChanged. That sets
                                                     // m_Initializing, so the next display refresh syncs

@@ -144,13 +144,13 @@ namespace Modbus_TCP_Viewer
                 saveFileDlg.RestoreDirectory = true;
                 if (saveFileDlg.ShowDialog() == DialogResult.OK)
                 {
-                    if (System.IO.Path.GetExtension(saveFileDlg.FileName) == ".rtf")
+                    if (string.Equals(System.IO.Path.GetExtension(saveFileDlg.FileName), ".rtf", StringComparison.OrdinalIgnoreCase))
                     {
                         ValuesLogRichTextBox.SaveFile(saveFileDlg.FileName, RichTextBoxStreamType.RichText);
                     }
                     else
                     {
-                        // Any extension other than ".rtf" is saved as plain text. The view is then
+                        // Any extension other than ".rtf" (in any case) is saved as plain text. The view is then
                         // rebuilt with tab indents.
                         LoadCommandParameterValues(AlignCheckBox.Checked, true);
                         ValuesLogRichTextBox.SaveFile(saveFileDlg.FileName, RichTextBoxStreamType.PlainText);
