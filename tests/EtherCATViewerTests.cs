@@ -99,6 +99,7 @@ namespace Viewers.Tests
         public void EgmModuleScanListsTheModulesAndShowsTheChosenOne()
         {
             MainForm form = Connect("EGM 187");
+            UI.Get<Button>(form, "ResetTareButton").PerformClick();    // during the scan: no module yet
             ListView modules = UI.Get<ListView>(form, "ModulesListView");
             Assert.True(UI.Pump(() => modules.Items.Count == 3 && UI.Get<GroupBox>(form, "ModulesGroupBox").Enabled, 8000));
             Assert.Equal(new[] { "01 1520", "02 1524", "04 6410" }, modules.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[1].Text));

@@ -226,15 +226,17 @@ namespace EtherCAT_Viewer
                                 m_WaitingForResult = false;
                                 m_ModuleInfoListTmp = new List<ModuleInfo>();
 
-                                WeigthSettingsGroupBox.Enabled = true;
+                                // The weight settings address the current module, so they are
+                                // enabled only when the scan has found one.
+                                WeigthSettingsGroupBox.Enabled = false;
                                 // The acyclic dialog stays disabled for EGM 187, whose read and
                                 // write paths here only return false.
                                 CommandsAcyclicButton.Enabled = false;
                                 CommandsCyclicButton.Enabled = true;
-                                SetTareButton.Enabled = true;
-                                SetZeroButton.Enabled = true;
-                                ResetTareButton.Enabled = true;
-                                ResetZeroButton.Enabled = true;
+                                SetTareButton.Enabled = false;
+                                SetZeroButton.Enabled = false;
+                                ResetTareButton.Enabled = false;
+                                ResetZeroButton.Enabled = false;
 
                                 m_DoContinue = true;
                                 ReadInputDataTimer.Start();
@@ -612,7 +614,7 @@ namespace EtherCAT_Viewer
                                     // its first entry selected, which also sets the module and
                                     // decimal point. If no module answered with a non-zero ID, the
                                     // list is empty, m_ModuleInfoList keeps its previous value and
-                                    // the group box stays disabled.
+                                    // the group box and the weight settings stay disabled.
                                     if (notDone)
                                     {
                                         m_DoMakeModulesList = false;
@@ -626,6 +628,11 @@ namespace EtherCAT_Viewer
                                             m_CurrentModule = m_ModuleInfoList[0].ModuleNumber;
                                             m_CurrentDevice_DP = m_ModuleInfoList[0].DecimalPoint;
                                             ModulesGroupBox.Enabled = true;
+                                            WeigthSettingsGroupBox.Enabled = true;
+                                            SetTareButton.Enabled = true;
+                                            SetZeroButton.Enabled = true;
+                                            ResetTareButton.Enabled = true;
+                                            ResetZeroButton.Enabled = true;
                                             ModulesListView.Items[m_CurrentIndex].Selected = true;
                                         }
                                     }
