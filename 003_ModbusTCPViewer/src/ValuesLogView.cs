@@ -150,8 +150,8 @@ namespace Modbus_TCP_Viewer
                     }
                     else
                     {
-                        // Any extension other than ".rtf" (in any case) is saved as plain text. The view is then
-                        // rebuilt with tab indents.
+                        // Any extension other than ".rtf", in any case, is saved as plain text. The
+                        // view is then rebuilt with tab indents.
                         LoadCommandParameterValues(AlignCheckBox.Checked, true);
                         ValuesLogRichTextBox.SaveFile(saveFileDlg.FileName, RichTextBoxStreamType.PlainText);
                         LoadCommandParameterValues(AlignCheckBox.Checked, false);
