@@ -90,7 +90,7 @@ namespace EtherCAT_Viewer
         private void MainForm_Load(object sender, EventArgs args)
         {
             m_DeviceName = "";
-            this.  Text += " Version 2.0.0.0";
+            this.Text += " Version 2.0.0.0";
             InitCommandListHandler();
 
             // Add text box for data 2 type to the same box as the module list
@@ -287,7 +287,7 @@ namespace EtherCAT_Viewer
                                 {
                                     int t = ushort.Parse(AdrRes);
                                     AdrRes = t.ToString("X4");
-                                    m_SelectedDevice.DeviceId = AdrRes.Substring(2, 2) + AdrRes.Substring(0, 2); ;
+                                    m_SelectedDevice.DeviceId = AdrRes.Substring(2, 2) + AdrRes.Substring(0, 2);
                                 }
                                 else
                                 {
@@ -381,9 +381,9 @@ namespace EtherCAT_Viewer
                                 // DAD 143 input image: bytes 0-3 handshake word, 4-7 read result,
                                 // 8-11 Data 1 float, 12-15 Data 2 float, 16 status, 18 I/O, 19
                                 // gross/net, 20 Data 2 type index.
-                                byte status = m_SelectedDevice.InputData[16];
+                                byte status = m_SelectedDevice.InputData[DAD_Data_In.Qualifier];
                                 byte read_status = m_SelectedDevice.InputData[17];
-                                byte i_o = m_SelectedDevice.InputData[18];
+                                byte i_o = m_SelectedDevice.InputData[DAD_Data_In.IoStatus];
 
                                 // Status bit 0x01 is shown as under range and 0x02 as over range,
                                 // and either one replaces the Data 1 weight. Data 2 is always
@@ -401,12 +401,12 @@ namespace EtherCAT_Viewer
                                     // "F" plus the decimal-point text sets the digits: "3" turns
                                     // 12.3456 into "12.346". An empty string leaves "F", which
                                     // uses the en-US default of two digits.
-                                    CyclicData1TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, 8).ToString("F" + m_CurrentDevice_DP);
+                                    CyclicData1TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DAD_Data_In.Data1).ToString("F" + m_CurrentDevice_DP);
                                 }
 
-                                CyclicData2TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, 12).ToString("F" + m_CurrentDevice_DP);
+                                CyclicData2TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DAD_Data_In.Data2).ToString("F" + m_CurrentDevice_DP);
 
-                                CyclicDataType1TextBox.Text = (m_SelectedDevice.InputData[19] == 0) ? "G" : "N";
+                                CyclicDataType1TextBox.Text = (m_SelectedDevice.InputData[DAD_Data_In.DataType1] == 0) ? "G" : "N";
                                 // This runs once after connecting or selecting a module, and
                                 // copies the device's gross/net and Data 2 type into the controls.
                                 // Checking a radio button or selecting a list item raises its
@@ -418,9 +418,9 @@ namespace EtherCAT_Viewer
                                     try
                                     {
                                         m_Initializing = false;
-                                        Data2TypeListView.Items[m_SelectedDevice.InputData[20]].Selected = true;
+                                        Data2TypeListView.Items[m_SelectedDevice.InputData[DAD_Data_In.DataType2]].Selected = true;
 
-                                        if (m_SelectedDevice.InputData[19] == 0)
+                                        if (m_SelectedDevice.InputData[DAD_Data_In.DataType1] == 0)
                                         {
                                             GrossRadioButton.Checked = true;
                                         }
@@ -465,23 +465,23 @@ namespace EtherCAT_Viewer
                                 // A reply is recognised when "handshake word at least 0x80"
                                 // differs from the state captured when the request was sent. Only
                                 // the change counts, not the level.
-                                if (m_WaitingForResult && m_CurrentSendBit != (BitConverter.ToInt32(m_SelectedDevice.InputData, 0) >= 0x80))
+                                if (m_WaitingForResult && m_CurrentSendBit != (BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus) >= 0x80))
                                 {
-                                    m_CurrentSendBit = (BitConverter.ToInt32(m_SelectedDevice.InputData, 0) >= 0x80);
+                                    m_CurrentSendBit = (BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus) >= 0x80);
                                     m_WaitingForResult = false;
-                                    m_SelectedDevice.OutputData[8] = 0;
+                                    m_SelectedDevice.OutputData[DAD_Data_Out.SendCmd] = 0;
 
                                     // This is some sort of response to a command
-                                    if (m_SelectedDevice.OutputData[7] == 0) // OutputData[7] is supposed to be 1 when a read command is issued
+                                    if (m_SelectedDevice.OutputData[DAD_Data_Out.RW] == 0) // RW is supposed to be 1 when a read command is issued
                                     {
                                         m_CommandSelectorCANimp.EndWriteCommandValue(
-                                            BitConverter.ToInt32(m_SelectedDevice.InputData, 0));
+                                            BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus));
                                     }
                                     else
                                     {
                                         m_CommandSelectorCANimp.EndReadCommandValue(
-                                            BitConverter.ToInt32(m_SelectedDevice.InputData, 4), BitConverter.ToSingle(m_SelectedDevice.InputData, 4),
-                                            BitConverter.ToInt32(m_SelectedDevice.InputData, 0));
+                                            BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdRdData), BitConverter.ToSingle(m_SelectedDevice.InputData, DAD_Data_In.CmdRdData),
+                                            BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus));
                                     }
 
                                 }
@@ -520,8 +520,8 @@ namespace EtherCAT_Viewer
                                     // Within the current module's block, offsets 12 and 16 hold
                                     // the Data 1 and Data 2 floats, 20 status, 21 I/O, 22
                                     // gross/net and 23 Data 2 type, each shifted by DataIndex.
-                                    byte status = m_SelectedDevice.InputData[DataIndex(20)];
-                                    byte i_o = m_SelectedDevice.InputData[DataIndex(20)+1];
+                                    byte status = m_SelectedDevice.InputData[DataIndex(EGM_Data_In.Qualifier)];
+                                    byte i_o = m_SelectedDevice.InputData[DataIndex(EGM_Data_In.Qualifier)+1];
 
                                     if ((status & 0x01) != 0)
                                     {
@@ -533,17 +533,17 @@ namespace EtherCAT_Viewer
                                     }
                                     else
                                     {
-                                        CyclicData1TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DataIndex(12)).ToString("F" + m_CurrentDevice_DP);
+                                        CyclicData1TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DataIndex(EGM_Data_In.Data1)).ToString("F" + m_CurrentDevice_DP);
                                     }
  
-                                    CyclicData2TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DataIndex(16)).ToString("F" + m_CurrentDevice_DP);
+                                    CyclicData2TextBox.Text = BitConverter.ToSingle(m_SelectedDevice.InputData, DataIndex(EGM_Data_In.Data2)).ToString("F" + m_CurrentDevice_DP);
 
-                                    CyclicDataType1TextBox.Text = (m_SelectedDevice.InputData[DataIndex(22)] == 0) ? "G" : "N";
+                                    CyclicDataType1TextBox.Text = (m_SelectedDevice.InputData[DataIndex(EGM_Data_In.DataType1)] == 0) ? "G" : "N";
                                     if (m_Initializing)
                                     {
                                         m_Initializing = false;
 
-                                        if (m_SelectedDevice.InputData[DataIndex(22)] == 0)
+                                        if (m_SelectedDevice.InputData[DataIndex(EGM_Data_In.DataType1)] == 0)
                                         {
                                             GrossRadioButton.Checked = true;
                                         }
@@ -555,13 +555,13 @@ namespace EtherCAT_Viewer
 
                                     // 0 leaves the Data 2 type blank, 2 shows "T", and any other
                                     // value shows "A".
-                                    if (m_SelectedDevice.InputData[DataIndex(23)] == 0)
+                                    if (m_SelectedDevice.InputData[DataIndex(EGM_Data_In.DataType2)] == 0)
                                     {
                                         CyclicDataType2TextBox.Text = "";
                                     }
                                     else
                                     {
-                                        CyclicDataType2TextBox.Text = (m_SelectedDevice.InputData[DataIndex(23)] == 2) ? "T" : "A";
+                                        CyclicDataType2TextBox.Text = (m_SelectedDevice.InputData[DataIndex(EGM_Data_In.DataType2)] == 2) ? "T" : "A";
                                     }
 
                                     // On EGM 187 the I/O byte carries four outputs in its low bits
@@ -602,7 +602,7 @@ namespace EtherCAT_Viewer
                                     int i = ++m_CurrentIndexCounter;
                                     for (; i < 21; i++)
                                     {
-                                        if ((BitConverter.ToInt32(m_SelectedDevice.InputData, 0) & (1 << (i - 1))) != 0)
+                                        if ((BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.ActiveModules) & (1 << (i - 1))) != 0)
                                         {
                                             StartReadCommandValue(0x2900, 8, (byte)i);
                                             notDone = false;
@@ -651,11 +651,11 @@ namespace EtherCAT_Viewer
                             // EGM 187 keeps its handshake word at offset 4 and its result at
                             // offset 8. A request started above in this pass cannot be answered
                             // here, because its captured state came from the same input image.
-                            if (m_WaitingForResult && m_CurrentSendBit != (BitConverter.ToInt32(m_SelectedDevice.InputData, 4) >= 0x80))
+                            if (m_WaitingForResult && m_CurrentSendBit != (BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus) >= 0x80))
                             {
-                                m_CurrentSendBit = (BitConverter.ToInt32(m_SelectedDevice.InputData, 4) >= 0x80);
+                                m_CurrentSendBit = (BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus) >= 0x80);
                                 m_WaitingForResult = false;
-                                m_SelectedDevice.OutputData[11] = 0; // reset send bit
+                                m_SelectedDevice.OutputData[EGM_Data_Out.SendCmd] = 0; // reset send bit
 
                                 // While the scan runs, every reply is taken as scan data, so a
                                 // command issued from the cyclic dialog then is not routed to the
@@ -667,7 +667,7 @@ namespace EtherCAT_Viewer
                                         // The ID is built from the lowest byte, then the next byte
                                         // of the result word, each as two hex digits, so 0x1234
                                         // becomes "3412".
-                                        byte[] devByte = BitConverter.GetBytes(BitConverter.ToInt32(m_SelectedDevice.InputData, 8));
+                                        byte[] devByte = BitConverter.GetBytes(BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdRdData));
                                         m_DoGetID = false;
                                         m_ModuleInfo.ModuleNumber = (byte)m_CurrentIndexCounter;
                                         m_ModuleInfo.DeviceId = devByte[0].ToString("X2") + devByte[1].ToString("X2");
@@ -679,7 +679,7 @@ namespace EtherCAT_Viewer
                                         // alternate.
                                         if (m_ModuleInfo.DeviceId != "0000")
                                         {
-                                            m_ModuleInfo.DecimalPoint = BitConverter.ToInt32(m_SelectedDevice.InputData, 8).ToString();
+                                            m_ModuleInfo.DecimalPoint = BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdRdData).ToString();
                                             m_ModuleInfoListTmp.Add(m_ModuleInfo);
                                             AddItemToModulesListView(m_ModuleInfo);
                                             ModulesListView.Update();
@@ -691,17 +691,17 @@ namespace EtherCAT_Viewer
                                 {
                                     if (m_CommandSelectorCANimp != null)
                                     {
-                                        if (m_SelectedDevice.OutputData[10] == 0) // OutputData[10] is supposed to be 1 when a read command is issued
+                                        if (m_SelectedDevice.OutputData[EGM_Data_Out.RW] == 0) // RW is supposed to be 1 when a read command is issued
                                         {
                                             m_CommandSelectorCANimp.EndWriteCommandValue(
-                                                BitConverter.ToInt32(m_SelectedDevice.InputData, 4));
+                                                BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus));
                                         }
                                         else
                                         {
                                             m_CommandSelectorCANimp.EndReadCommandValue(
-                                                BitConverter.ToInt32(m_SelectedDevice.InputData, 8),
-                                                BitConverter.ToSingle(m_SelectedDevice.InputData, 8),
-                                                BitConverter.ToInt32(m_SelectedDevice.InputData, 4));
+                                                BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdRdData),
+                                                BitConverter.ToSingle(m_SelectedDevice.InputData, EGM_Data_In.CmdRdData),
+                                                BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus));
                                         }
                                     }
                                     else
@@ -744,12 +744,12 @@ namespace EtherCAT_Viewer
             {
                 case ("DAD 143"):
                     {
-                        m_SelectedDevice.OutputData[9] = 0;
+                        m_SelectedDevice.OutputData[DAD_Data_Out.ShortCmd] = 0;
                     }
                     break;
                 case ("EGM 187"):
                     {
-                        m_SelectedDevice.OutputData[11 + m_CurrentModule] = 0;
+                        m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 0;
                     }
                     break;
             }
@@ -959,12 +959,12 @@ namespace EtherCAT_Viewer
                 // the request.
                 if (m_DeviceName == "EGM 187")
                 {
-                    m_SelectedDevice.OutputData[0] = moduleAddr;
-                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, 2, 2);
-                    m_SelectedDevice.OutputData[1] = subIndex;
-                    m_SelectedDevice.OutputData[10] = 1; // set read (operation code in EGM 187)
-                    m_SelectedDevice.OutputData[11] = 1; // set send 
-                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, 4) >= 0x80;
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleNumber] = moduleAddr;
+                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, EGM_Data_Out.Index, 2);
+                    m_SelectedDevice.OutputData[EGM_Data_Out.Subindex] = subIndex;
+                    m_SelectedDevice.OutputData[EGM_Data_Out.RW] = 1; // set read (operation code in EGM 187)
+                    m_SelectedDevice.OutputData[EGM_Data_Out.SendCmd] = 1; // set send 
+                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus) >= 0x80;
                     m_WaitingForResult = true;
                     return true;
                 }
@@ -973,11 +973,11 @@ namespace EtherCAT_Viewer
                     // DAD 143 request layout: [0-3] write value, [4-5] index, [6] subindex, [7]
                     // operation, [8] send flag. Only one request can be outstanding: starting
                     // another overwrites these bytes and the captured state.
-                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, 4, 2);
-                    m_SelectedDevice.OutputData[6] = subIndex;
-                    m_SelectedDevice.OutputData[7] = 1; // set read (operation code in DAD 143)
-                    m_SelectedDevice.OutputData[8] = 1; // set send 
-                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, 0) >= 0x80;
+                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, DAD_Data_Out.Index, 2);
+                    m_SelectedDevice.OutputData[DAD_Data_Out.Subindex] = subIndex;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.RW] = 1; // set read (operation code in DAD 143)
+                    m_SelectedDevice.OutputData[DAD_Data_Out.SendCmd] = 1; // set send 
+                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus) >= 0x80;
                     m_WaitingForResult = true;
                     return true;
                 }
@@ -1004,24 +1004,24 @@ namespace EtherCAT_Viewer
             {
                 if (m_DeviceName == "EGM 187")
                 {
-                    m_SelectedDevice.OutputData[0] = moduleAddr;
-                    Array.Copy(BitConverter.GetBytes(int.Parse(wrtValue)), 0, m_SelectedDevice.OutputData, 4, 4);
-                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, 2, 2);
-                    m_SelectedDevice.OutputData[1] = subIndex;
-                    m_SelectedDevice.OutputData[10] = 0; // set write (operation code in EGM 187)
-                    m_SelectedDevice.OutputData[11] = 1; // set send 
-                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, 4) >= 0x80;
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleNumber] = moduleAddr;
+                    Array.Copy(BitConverter.GetBytes(int.Parse(wrtValue)), 0, m_SelectedDevice.OutputData, EGM_Data_Out.CmdWrData, 4);
+                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, EGM_Data_Out.Index, 2);
+                    m_SelectedDevice.OutputData[EGM_Data_Out.Subindex] = subIndex;
+                    m_SelectedDevice.OutputData[EGM_Data_Out.RW] = 0; // set write (operation code in EGM 187)
+                    m_SelectedDevice.OutputData[EGM_Data_Out.SendCmd] = 1; // set send 
+                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, EGM_Data_In.CmdStatus) >= 0x80;
                     m_WaitingForResult = true;
                     return true;
                 }
                 else
                 {
-                    Array.Copy(BitConverter.GetBytes(int.Parse(wrtValue)), 0, m_SelectedDevice.OutputData, 0, 4);
-                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, 4, 2);
-                    m_SelectedDevice.OutputData[6] = subIndex;
-                    m_SelectedDevice.OutputData[7] = 0; // set write (operation code in DAD 143)
-                    m_SelectedDevice.OutputData[8] = 1; // set send 
-                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, 0) >= 0x80;
+                    Array.Copy(BitConverter.GetBytes(int.Parse(wrtValue)), 0, m_SelectedDevice.OutputData, DAD_Data_Out.CmdWrData, 4);
+                    Array.Copy(BitConverter.GetBytes(index), 0, m_SelectedDevice.OutputData, DAD_Data_Out.Index, 2);
+                    m_SelectedDevice.OutputData[DAD_Data_Out.Subindex] = subIndex;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.RW] = 0; // set write (operation code in DAD 143)
+                    m_SelectedDevice.OutputData[DAD_Data_Out.SendCmd] = 1; // set send 
+                    m_CurrentSendBit = BitConverter.ToInt32(m_SelectedDevice.InputData, DAD_Data_In.CmdStatus) >= 0x80;
                     m_WaitingForResult = true;
                     return true;
                 }
@@ -1068,9 +1068,9 @@ namespace EtherCAT_Viewer
                 try
                 {
                     // Only DAD 143 shows this list. The item position is the Data 2 type code
-                    // written to OutputData[11], following the designer order Gross, Net, Tare,
-                    // Average, Dosed.
-                    m_SelectedDevice.OutputData[11] = (byte)(Data2TypeListView.SelectedItems[0].Index);
+                    // written to OutputData[DAD_Data_Out.Select2], following the designer order
+                    // Gross, Net, Tare, Average, Dosed.
+                    m_SelectedDevice.OutputData[DAD_Data_Out.Select2] = (byte)(Data2TypeListView.SelectedItems[0].Index);
 
                     switch (Data2TypeListView.SelectedItems[0].Index)
                     {
@@ -1222,19 +1222,19 @@ namespace EtherCAT_Viewer
         }
 
         /// <summary>
-        /// Short commands use one output byte: OutputData[9] on DAD 143, OutputData[11 + module] on
-        /// EGM 187. The values are 8 set tare, 4 reset tare, 2 set zero and 1 reset zero.
-        /// ResetShortCmd clears the set commands 200 ms later.
+        /// Short commands use one output byte: OutputData[ShortCmd] on DAD 143,
+        /// OutputData[ModuleX_Cmd + module] on EGM 187. The values are 8 set tare, 4 reset tare, 2
+        /// set zero and 1 reset zero. ResetShortCmd clears the set commands 200 ms later.
         /// </summary>
         private void SetTareButton_Click(object sender, EventArgs e)
         {
             switch (m_DeviceName)
             {
                 case ("DAD 143"):
-                    m_SelectedDevice.OutputData[9] = 8;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.ShortCmd] = 8;
                     break;
                 case ("EGM 187"):
-                    m_SelectedDevice.OutputData[11 + m_CurrentModule] = 8; 
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 8; 
                     break;
             }
             ResetShortCmd.Start();
@@ -1250,10 +1250,10 @@ namespace EtherCAT_Viewer
             {
 
                 case ("DAD 143"):
-                    m_SelectedDevice.OutputData[9] = 4;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.ShortCmd] = 4;
                     break;
                 case ("EGM 187"):
-                    m_SelectedDevice.OutputData[11 + m_CurrentModule] = 4; 
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 4; 
                     break;
             }
             
@@ -1264,10 +1264,10 @@ namespace EtherCAT_Viewer
             switch (m_DeviceName)
             {
                 case ("DAD 143"):
-                    m_SelectedDevice.OutputData[9] = 2;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.ShortCmd] = 2;
                     break;
                 case ("EGM 187"):
-                    m_SelectedDevice.OutputData[11 + m_CurrentModule] = 2; 
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 2; 
                     break;
             }
             ResetShortCmd.Start();
@@ -1282,10 +1282,10 @@ namespace EtherCAT_Viewer
             switch (m_DeviceName)
             {
                 case ("DAD 143"):
-                    m_SelectedDevice.OutputData[9] = 1;
+                    m_SelectedDevice.OutputData[DAD_Data_Out.ShortCmd] = 1;
                     break;
                 case ("EGM 187"):
-                    m_SelectedDevice.OutputData[11 + m_CurrentModule] = 1;
+                    m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 1;
                     break;
             }
         }
@@ -1296,17 +1296,17 @@ namespace EtherCAT_Viewer
             {
                 // On EGM 187, gross (0x80) or net (0x40) goes into the same per-module byte as the
                 // tare and zero commands and replaces any value still there. DAD 143 has its own
-                // byte, OutputData[10].
+                // byte, OutputData[DAD_Data_Out.Select1].
                 switch (m_DeviceName)
                 {
                     case ("DAD 143"):
                         {
-                            m_SelectedDevice.OutputData[10] = 0;
+                            m_SelectedDevice.OutputData[DAD_Data_Out.Select1] = 0;
                         }
                         break;
                     case ("EGM 187"):
                         {
-                            m_SelectedDevice.OutputData[11 + m_CurrentModule] = 0x80; 
+                            m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 0x80; 
                         }
                         break;
                 }
@@ -1322,12 +1322,12 @@ namespace EtherCAT_Viewer
                 {
                     case ("DAD 143"):
                         {
-                            m_SelectedDevice.OutputData[10] = 1;
+                            m_SelectedDevice.OutputData[DAD_Data_Out.Select1] = 1;
                         }
                         break;
                     case ("EGM 187"):
                         {
-                            m_SelectedDevice.OutputData[11 + m_CurrentModule] = 0x40;
+                            m_SelectedDevice.OutputData[EGM_Data_Out.ModuleX_Cmd + m_CurrentModule] = 0x40;
                         }
                         break;
                 }
