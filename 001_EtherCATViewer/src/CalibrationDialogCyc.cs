@@ -683,8 +683,7 @@ namespace EtherCAT_Viewer
         /// </summary>
         private bool Write_CE()
         {
-            bool rslt = WriteCommandValueToDevice("CE", m_CE_Value);
-            return rslt;
+            return WriteCommandValueToDevice("CE", m_CE_Value);
         }
 
         private void ReadCommandToTextBox(string cmdStr, TextBox textBox)

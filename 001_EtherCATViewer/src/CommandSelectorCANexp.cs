@@ -130,29 +130,29 @@ namespace EtherCAT_Viewer
         {
           if (m_ModuleInfoList != null)
           {
-            // This local shadows the field, so the id mapping below never changes the form's
-            // m_DeviceId. It needs a selected module, otherwise SelectedItems[0] throws.
-            String m_DeviceId = m_ModuleInfoList[ModulesListView.SelectedItems[0].Index].DeviceId;
+            // The module's id is mapped in a local, so the id mapping below never changes the
+            // form's m_DeviceId. It needs a selected module, otherwise SelectedItems[0] throws.
+            String deviceId = m_ModuleInfoList[ModulesListView.SelectedItems[0].Index].DeviceId;
             // The title is set before mapping, so it shows the module's own id, not the id whose
             // command list is used.
-            this.Text = "Commands View for " + m_DeviceId.ToString();
+            this.Text = "Commands View for " + deviceId.ToString();
             // These device ids share another id's command list: 1510, 1520 and 1790 use 6410; 1514
             // and 1524 use 6414; 1516 and 1526 use 6416.
-            if ((m_DeviceId == "1510") || (m_DeviceId == "1520") || (m_DeviceId == "1790"))
-              m_DeviceId = "6410";
-            else if ((m_DeviceId == "1514") || (m_DeviceId == "1524"))
-              m_DeviceId = "6414";
-            else if ((m_DeviceId == "1516") || (m_DeviceId == "1526"))
-              m_DeviceId = "6416";
+            if ((deviceId == "1510") || (deviceId == "1520") || (deviceId == "1790"))
+              deviceId = "6410";
+            else if ((deviceId == "1514") || (deviceId == "1524"))
+              deviceId = "6414";
+            else if ((deviceId == "1516") || (deviceId == "1526"))
+              deviceId = "6416";
             // 6416, including 1516 and 1526, uses the 6414 list with the PD corrections applied.
-            if (m_DeviceId == "6416")
+            if (deviceId == "6416")
             {
-              m_DeviceId = "6414";
-              m_CommandInfoList = m_CommandInfoHandler.GetFilteredCommandCanList(m_DeviceId);
+              deviceId = "6414";
+              m_CommandInfoList = m_CommandInfoHandler.GetFilteredCommandCanList(deviceId);
               CorrectForDropFillingDAD();
             }
             else
-              m_CommandInfoList = m_CommandInfoHandler.GetFilteredCommandCanList(m_DeviceId);
+              m_CommandInfoList = m_CommandInfoHandler.GetFilteredCommandCanList(deviceId);
           }
           else
           {

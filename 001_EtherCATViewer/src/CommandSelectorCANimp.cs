@@ -113,63 +113,63 @@ namespace EtherCAT_Viewer
             // This works on a copy: m_CommandInfoList is replaced only after every lookup below
             // succeeds. A missing code makes FindIndex return -1 or First throw, the catch ends
             // the method, and the removals are dropped.
-            List<CommandInfo> CAN = m_CommandInfoList.ToList();
+            List<CommandInfo> cmdInfList = m_CommandInfoList.ToList();
 
             try
             {
                 // Remove "PD3" - Hopper empty level
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD3"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD3"));
 
                 // Rename "PD4" - Delay after re-fill
-                CommandInfo edit = CAN.First(comInf => comInf.COMCmd == "PD4");
+                CommandInfo edit = cmdInfList.First(comInf => comInf.COMCmd == "PD4");
                 edit.CmdTxt = "Delay after re-fill";
                 edit.ShortDesc = "PD4 - Delay after re-fill";
                 // The edited entry goes back at the index it came from, so the list order stays
                 // the same.
-                int newPos = CAN.FindIndex(comInf => comInf.COMCmd == "PD4");
-                CAN.RemoveAt(newPos);
-                CAN.Insert(newPos, edit);
+                int newPos = cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD4");
+                cmdInfList.RemoveAt(newPos);
+                cmdInfList.Insert(newPos, edit);
 
                 // Remove "PD5" - Max Fill Time (Same as re-fill)
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD5"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD5"));
 
                 // Rename "PD10" - Control Hopper Weight to Hopper final weight
-                edit = CAN.First(comInf => comInf.COMCmd == "PD10");
+                edit = cmdInfList.First(comInf => comInf.COMCmd == "PD10");
                 edit.CmdTxt = "Hopper weight lower";
                 edit.ShortDesc = "PD10 - Hopper weight lower level";
-                newPos = CAN.FindIndex(comInf => comInf.COMCmd == "PD10");
-                CAN.RemoveAt(newPos);
-                CAN.Insert(newPos, edit);
+                newPos = cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD10");
+                cmdInfList.RemoveAt(newPos);
+                cmdInfList.Insert(newPos, edit);
 
                 // Rename "PD11" - Hopper weight max
-                edit = CAN.First(comInf => comInf.COMCmd == "PD11");
+                edit = cmdInfList.First(comInf => comInf.COMCmd == "PD11");
                 edit.CmdTxt = "Hopper weight upper";
                 edit.ShortDesc = "PD11 - Hopper weight upper level";
-                newPos = CAN.FindIndex(comInf => comInf.COMCmd == "PD11");
-                CAN.RemoveAt(newPos);
-                CAN.Insert(newPos, edit);
+                newPos = cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD11");
+                cmdInfList.RemoveAt(newPos);
+                cmdInfList.Insert(newPos, edit);
 
                 // Rename "PD12" - Hopper Re-weighing Threshold
-                edit = CAN.First(comInf => comInf.COMCmd == "PD12");
+                edit = cmdInfList.First(comInf => comInf.COMCmd == "PD12");
                 edit.CmdTxt = "Re-weighing threshold";
                 edit.ShortDesc = "PD12 - Re-weighing threshold";
-                newPos = CAN.FindIndex(comInf => comInf.COMCmd == "PD12");
-                CAN.RemoveAt(newPos);
-                CAN.Insert(newPos, edit);
+                newPos = cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD12");
+                cmdInfList.RemoveAt(newPos);
+                cmdInfList.Insert(newPos, edit);
 
                 // Remove "PD19" - Hopper Counting Mode
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD19"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD19"));
 
                 // Remove "PD20" - Hopper weight level
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD20"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD20"));
 
                 // Remove "PD21" - Blower (Same as DAA15)
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD21"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD21"));
 
                 // Remove "PD22" - Fill upper sensor num
-                CAN.RemoveAt(CAN.FindIndex(comInf => comInf.COMCmd == "PD22"));
+                cmdInfList.RemoveAt(cmdInfList.FindIndex(comInf => comInf.COMCmd == "PD22"));
 
-                m_CommandInfoList = CAN.ToArray();
+                m_CommandInfoList = cmdInfList.ToArray();
                 return;
             }
             catch

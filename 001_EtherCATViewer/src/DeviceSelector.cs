@@ -84,7 +84,7 @@ namespace EtherCAT_Viewer
         {
             try
             {
-                int NoDevice = 0;
+                int deviceCount = 0;
                 // The Tag holds the adapter Id, which is turned into an Npcap device name.
                 string network = @"\Device\NPF_" + (string)FoundNetworksListView.SelectedItems[0].Tag;
 
@@ -98,8 +98,8 @@ namespace EtherCAT_Viewer
                     }
                     // The return value is the slave count. The bus is only switched to Operational
                     // when at least one slave answered.
-                    NoDevice = ECAT_Driver.StartActivity(network, 1000);
-                    if (NoDevice > 0)
+                    deviceCount = ECAT_Driver.StartActivity(network, 1000);
+                    if (deviceCount > 0)
                     {
                         ECAT_Driver.Run(SlaveState.Operational);
                     }
@@ -121,9 +121,9 @@ namespace EtherCAT_Viewer
                 }
 
                 FoundDevicesListView.Items.Clear();
-                if (NoDevice > 0)
+                if (deviceCount > 0)
                 {
-                    for (uint i = 1; i <= NoDevice; i++)
+                    for (uint i = 1; i <= deviceCount; i++)
                     {
                         AddItemToFoundDevicesListView(new ECAT_Device(i));
                     }

@@ -579,9 +579,9 @@ namespace EtherCAT_Viewer
                 string rValue;
 
                 // rValue -> string: VersionName, MAC
-                // rString -> string (int): AdressMethod, baudrates...
+                // rInt -> int: AdressMethod, baudrates...
 
-                int rString;
+                int rInt;
 
                 // iportal 1870 and Anybus DAD 1430/1434/1436
                 // detect 1430-style now: check length of "AP" -> prefer ECAT;
@@ -603,12 +603,12 @@ namespace EtherCAT_Viewer
                     }
 
                     // default iportal or DIP EIP or DIP MBTCP
-                    else if (ReadServiceCommandValueInt("AP", out rString))
+                    else if (ReadServiceCommandValueInt("AP", out rInt))
                     {
                         m_DeviceIsECAT = false;
                         // The device value 0, 1 or 2 indexes m_AddressMethodStr directly, and the
                         // save path sends the combo index back unchanged.
-                        AddItemToParametersListView("Address Method", m_AddressMethodStr[rString], new NS_ElementInfo("AP", 10));
+                        AddItemToParametersListView("Address Method", m_AddressMethodStr[rInt], new NS_ElementInfo("AP", 10));
                     }
                 }
 
@@ -630,20 +630,20 @@ namespace EtherCAT_Viewer
                         }
                     }
 
-                    if (ReadServiceCommandValueInt("PS", out rString))
+                    if (ReadServiceCommandValueInt("PS", out rInt))
                     {
                         // special #3: Modbus Mini
-                        m_DeviceIsProfinet = (rString == 1);
-                        m_DeviceIsModbus = (rString == 4);
+                        m_DeviceIsProfinet = (rInt == 1);
+                        m_DeviceIsModbus = (rInt == 4);
                         // PS and FT are 1-based (1 = "Profinet IO" up to 4 = "Modbus TCP"), hence
                         // the -1 here and the +1 when saving. A value outside 1..4 throws, and the
                         // outer catch ends the listing.
-                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rString - 1], new NS_ElementInfo("PS", 11));
+                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rInt - 1], new NS_ElementInfo("PS", 11));
                     }
-                    else if (ReadServiceCommandValueInt("FT", out rString))
+                    else if (ReadServiceCommandValueInt("FT", out rInt))
                     {
                         // special #3: local FT fallback
-                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rString - 1], new NS_ElementInfo("FT", 11));
+                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rInt - 1], new NS_ElementInfo("FT", 11));
                     }
                 }
 
@@ -657,11 +657,11 @@ namespace EtherCAT_Viewer
 
                     // PS has to be read before NA, NG and NM. The Profinet flag set here decides
                     // whether those rows get the editable IP type 5 or the display-only type 6.
-                    if (ReadServiceCommandValueInt("PS", out rString))
+                    if (ReadServiceCommandValueInt("PS", out rInt))
                     {
-                        m_DeviceIsProfinet = (rString == 1);
-                        m_DeviceIsModbus = (rString == 4);
-                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rString - 1], new NS_ElementInfo("PS", 11));
+                        m_DeviceIsProfinet = (rInt == 1);
+                        m_DeviceIsModbus = (rInt == 4);
+                        AddItemToParametersListView("Protocol Firmware", m_FirmwareTypeStr[rInt - 1], new NS_ElementInfo("PS", 11));
                     }
                 }
 

@@ -48,7 +48,7 @@ namespace EtherCAT_Viewer
         /// </summary>
         private bool ValidateText(string value, string errText)
         {
-            bool result = true;;
+            bool result = true;
             try
             {
                 if (value != "")
