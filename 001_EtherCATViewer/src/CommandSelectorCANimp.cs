@@ -497,18 +497,18 @@ namespace EtherCAT_Viewer
         /// window; only otherwise does the reply belong to the group-read chain. A reply counts as
         /// success when the low seven bits of statusValue are zero.
         /// </summary>
-        public void EndReadCommandValue(int resultValue, float realVal2, int statusValue)
+        public void EndReadCommandValue(int resultValue, float resultReal, int statusValue)
         {
             try
             {
                 if (m_FromCalibrationDialog)
                 {
-                    m_CalibrationDialogCyc.EndReadCommandValueCyclic(resultValue, realVal2, statusValue);
+                    m_CalibrationDialogCyc.EndReadCommandValueCyclic(resultValue, resultReal, statusValue);
                     return;
                 }
                 if (m_FromTerminalView)
                 {
-                    m_TerminalWindowCAN.EndReadCommandValue(resultValue, realVal2, statusValue);
+                    m_TerminalWindowCAN.EndReadCommandValue(resultValue, resultReal, statusValue);
                     return;
                 }
                 else if ((statusValue & 0x7F) == 0)
@@ -519,12 +519,12 @@ namespace EtherCAT_Viewer
                         m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex].COMCmd == "ID")
                     {
                         // Path for hex in HEX
-                        byte[] CompareInd = BitConverter.GetBytes(resultValue);
-                        AddItemToCommandNamesListView(m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex], CompareInd[0].ToString("X2") + CompareInd[1].ToString("X2"));
+                        byte[] resultBytes = BitConverter.GetBytes(resultValue);
+                        AddItemToCommandNamesListView(m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex], resultBytes[0].ToString("X2") + resultBytes[1].ToString("X2"));
                     }
                     else if (m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex].deviceCanCommand.DataType == "REAL")
                     {
-                        AddItemToCommandNamesListView(m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex], realVal2.ToString());
+                        AddItemToCommandNamesListView(m_CurrentGroupCommandInfoList[m_CurrentGroupCommandInfoListIndex], resultReal.ToString());
                     }
                     else
                     {
