@@ -69,7 +69,7 @@ namespace Ethernet_IP_Viewer
             SaveCmd = commandInfoValues[6];
             COMCmd = commandInfoValues[7];
 
-            deviceCanCommand = new DeviceCanCommand(); ;
+            deviceCanCommand = new DeviceCanCommand();
             deviceClassCommand = new DeviceClassCommand();
         }
     }
@@ -259,7 +259,7 @@ namespace Ethernet_IP_Viewer
     [Serializable]
     public class GetAttReqService
     {
-        public byte Service = 0x0E;
+        public byte Service = Services.GetAttSingReq;
         public byte NumberOfWords = 0x03;
         public byte[] SegmentClass = { 0x20, 0x01, 0x00, 0x00 };
         public byte[] SegmentInstance = { 0x24, 0x01, 0x00, 0x00 };
@@ -278,7 +278,7 @@ namespace Ethernet_IP_Viewer
         public GetAttReqService(byte service)
         {
             Service = service;
-            if (service == 0x01)
+            if (service == Services.GetAttAllReq)
             {
                 NumberOfWords = 0x02;
                 SegmentAttribute = null;
@@ -290,7 +290,7 @@ namespace Ethernet_IP_Viewer
         /// </summary>
         public GetAttReqService(Int16 classObj, Int16 instanceObj)
         {
-            Service = 0x01;
+            Service = Services.GetAttAllReq;
             NumberOfWords = 0x00;
 
             SetClassInstance(classObj, instanceObj);
@@ -310,7 +310,7 @@ namespace Ethernet_IP_Viewer
 
         public GetAttReqService(Int16 classObj, Int16 instanceObj, Int16 attributeObj)
         {
-            Service = 0x0E;
+            Service = Services.GetAttSingReq;
             NumberOfWords = 0x00;
 
             SetClassInstance(classObj, instanceObj);
@@ -320,7 +320,7 @@ namespace Ethernet_IP_Viewer
         public GetAttReqService(Int16 classObj, Int16 instanceObj, Int16 attributeObj, ushort[] setAttributeValue, bool isSet)
         {
             // 0x10 writes the attribute from SetAttributeValue; 0x0E only reads it.
-            Service = isSet ? (byte)0x10 : (byte)0x0E;
+            Service = isSet ? Services.SetAttSingReq : Services.GetAttSingReq;
             NumberOfWords = 0x00;
 
             SetClassInstance(classObj, instanceObj);
@@ -335,7 +335,7 @@ namespace Ethernet_IP_Viewer
         /// </summary>
         public GetAttReqService(Int16 classObj, Int16 instanceObj, UInt16 addressObj, bool isHolding)
         {
-            Service = isHolding ? (byte)0x4E : (byte)0x4D;
+            Service = isHolding ? Services.ReadHoldRegsReq : Services.ReadInputRegsReq;
             NumberOfWords = 0x00;
             SegmentAttribute = null;
 
@@ -348,7 +348,7 @@ namespace Ethernet_IP_Viewer
         /// </summary>
         public GetAttReqService(Int16 classObj, Int16 instanceObj, UInt16 addressObj, ushort[] setAttributeValue)
         {
-            Service = 0x50;
+            Service = Services.WriteHoldRegsReq;
             NumberOfWords = 0x00;
             SegmentAttribute = null;
 
@@ -391,7 +391,6 @@ namespace Ethernet_IP_Viewer
                 SegmentInstance[1] = (byte)instanceObj;
                 SegmentInstance[2] = 0x00;
                 SegmentInstance[3] = 0x00;
-                SegmentInstance[1] = (byte)instanceObj;
                 NumberOfWords++;
             }
             else
@@ -465,7 +464,7 @@ namespace Ethernet_IP_Viewer
     [Serializable]
     public class ForwardOpenService
     {
-        public byte Service = 0x54; //Fixed Command Word
+        public byte Service = Services.ForwardOpenReq; //Fixed Command Word
         public byte NumberOfWords = 0x02; //Fixed Command Word
         public byte[] SegmentClass = { 0x20, 0x06 }; //Fixed Command Word
         public byte[] SegmentInstance = { 0x24, 0x01 }; //Fixed Command Word
@@ -508,7 +507,7 @@ namespace Ethernet_IP_Viewer
         /// Service codes depend on the class; 0x4E here is Forward Close on class 0x06, not the
         /// register read that GetAttReqService builds.
         /// </summary>
-        public byte Service = 0x4E; //Fixed Command Word
+        public byte Service = Services.ForwardCloseReq; //Fixed Command Word
         public byte NumberOfWords = 0x02; //Fixed Command Word
         public byte[] SegmentClass = { 0x20, 0x06 }; //Fixed Command Word
         public byte[] SegmentInstance = { 0x24, 0x01 }; //Fixed Command Word

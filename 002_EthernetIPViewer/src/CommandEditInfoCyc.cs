@@ -81,7 +81,7 @@ namespace Ethernet_IP_Viewer
             // Float entries are scaled to an int before the range check: "1.25" with
             // adjustmentFactor 100 is checked as 125. Parsing uses the current culture's decimal
             // separator.
-            float value = (float)(float.Parse(((TextBox)(CommandObjectBox)).Text));
+            float value = float.Parse(((TextBox)(CommandObjectBox)).Text);
             Value_Ok = true;
             ValidateRange(Convert.ToInt32(value * adjustmentFactor), usedBox);
           }
