@@ -150,7 +150,7 @@ namespace Modbus_TCP_Viewer
             }
             else
             {
-                m_DataFileFolder = ""; ;
+                m_DataFileFolder = "";
                 return false;
             }
         }
@@ -278,7 +278,7 @@ namespace Modbus_TCP_Viewer
             try
             {
                 AddressTextBox.Text = TextAdjustIpAddressText(AddressTextBox.Text);
-                IPAddress tmpIpAdr = IPAddress.Parse(AddressTextBox.Text);
+                IPAddress.Parse(AddressTextBox.Text);
                 m_AdressOk = true;
             }
             catch
@@ -567,11 +567,11 @@ namespace Modbus_TCP_Viewer
                                         m_CurrentSendBit = (data.CmdStatus >= 128);
                                         if (m_DoGetID)
                                         {
-                                            StartReadCommandValue(10496, 8, 0);
+                                            StartReadCommandValue(0x2900, 8, 0);
                                         }
                                         else
                                         {
-                                            StartReadCommandValue(8960, 11, 0);
+                                            StartReadCommandValue(0x2300, 0x0b, 0);
                                         }
                                     }
                                 }
@@ -747,7 +747,7 @@ namespace Modbus_TCP_Viewer
                                     {
                                         if (m_DoGetID)
                                         {
-                                            bool retVal = true;
+                                            bool notDone = true;
                                             // Steps past the module handled last, so the scan
                                             // resumes at the next module number. The counter keeps
                                             // that module number while its ID and decimal point
@@ -759,19 +759,19 @@ namespace Modbus_TCP_Viewer
                                                 // Bit i-1 of ActiveModules stands for module number
                                                 // i, for i from 1 to 20. With ActiveModules = 5
                                                 // (binary 101), only modules 1 and 3 are queried.
-                                                if ((statusReadBack.ActiveModules & (Convert.ToUInt32(1) << (i - 1))) != 0)   // (1 = Ready, 0 = Not Ok)
+                                                if ((statusReadBack.ActiveModules & (1u << (i - 1))) != 0)   // (1 = Ready, 0 = Not Ok)
                                                 {
                                                     m_CurrentSendBit = (statusReadBack.CmdStatus >= 128);
-                                                    StartReadCommandValue(10496, 8, (byte)i);                               // Read Device ID
-                                                    retVal = false;
+                                                    StartReadCommandValue(0x2900, 8, (byte)i);                               // Read Device ID
+                                                    notDone = false;
                                                     break;
                                                 }
                                             }
                                             // Ends at 21 when no further active module exists,
-                                            // which is what leaves retVal true.
+                                            // which is what leaves notDone true.
                                             m_CurrentIndexCounter = i;
 
-                                            if (retVal)
+                                            if (notDone)
                                             {
                                                 // No More Module to be added
                                                 m_DoMakeModulesList = false;
@@ -804,7 +804,7 @@ namespace Modbus_TCP_Viewer
                                         else  // (do get ID)
                                         {
                                             m_CurrentSendBit = (statusReadBack.CmdStatus >= 128);
-                                            StartReadCommandValue(8960, 11, (byte)m_CurrentIndexCounter);                   // Read Decimal Point 
+                                            StartReadCommandValue(0x2300, 0x0b, (byte)m_CurrentIndexCounter);                   // Read Decimal Point 
                                         }
                                     }
                                 }
@@ -1007,9 +1007,9 @@ namespace Modbus_TCP_Viewer
                 
                     // Special timeout for Tare and Zero
                     UInt16 timeout = 1000;
-                    // Tare and zero on index 8960 (subindex 4 and 10) get ten times the normal
+                    // Tare and zero on index 0x2300 (subindex 4 and 10) get ten times the normal
                     // write timeout.
-                    if (index == 8960) // Scale specific
+                    if (index == 0x2300) // Scale specific
                     {
                         if ((subIndex == 4) || (subIndex == 10)) // Tare, Zero
                         {

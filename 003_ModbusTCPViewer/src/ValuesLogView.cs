@@ -46,7 +46,7 @@ namespace Modbus_TCP_Viewer
                 case "LI":
                 case "NA":
                 case "PI":
-                    return true; ;
+                    return true;
                 default:
                     return false;
             }
@@ -140,7 +140,7 @@ namespace Modbus_TCP_Viewer
 
             try
             {
-                saveFileDlg.Filter = "Rich Text file (*.rtf)|*.rtf" + "|" + "Plain Text file (*.txt)|*.txt"; ;
+                saveFileDlg.Filter = "Rich Text file (*.rtf)|*.rtf" + "|" + "Plain Text file (*.txt)|*.txt";
                 saveFileDlg.RestoreDirectory = true;
                 if (saveFileDlg.ShowDialog() == DialogResult.OK)
                 {
