@@ -39,7 +39,7 @@ namespace Profinet_Viewer
         public string SaveCmd;
         public string COMCmd;
 
-        public Profinet_Viewer.DeviceCanCommand deviceCanCommand;
+        public DeviceCanCommand deviceCanCommand;
 
         /// <summary>
         /// The array must hold at least Length (8) items in this order; a shorter array throws
